@@ -1,0 +1,82 @@
+using UnityEngine;
+using BO;
+using ELNOVO.Global;
+using UnityEngine.UI;
+using ELNOVO.util;
+using ELNOVO.Platform;
+using ELNOVO.Manager;
+using Prj.UI;
+using Prj.Game;
+using BO.Ui;
+using Prj.Title;
+using Prj.Slide;
+
+namespace Prj.Popup
+{
+	public class PopupQuit : BasePopup
+	{
+		public override void OnShowPopup (bool callback)
+		{
+			base.OnShowPopup (callback);
+			DataMgr.Inst.SaveData ();		
+		}
+		public override void OnHidePopup (bool callback)
+		{
+			base.OnHidePopup (callback);			
+		}
+		public override void OnHidePopupNow (bool callback)
+		{
+			base.OnHidePopupNow (callback);			
+		}
+		public override void OnUpdatePopup ()
+		{
+			base.OnUpdatePopup ();
+		}		
+		public override void OnSetPopupData ()
+		{
+			base.OnSetPopupData ();
+			this.ShowDelegate = new OnDelegateShowCallBack(OnShowCallBack);
+			this.HideDelegate = new OnDelegateShowCallBack(OnHideCallBack);
+			
+			m_Trans.localPosition = DEFINE.STARTPOS;
+			gameObject.SetActive(false);
+		}
+		public override void OnSetPopupButton ()
+		{
+			base.OnSetPopupButton ();
+		}
+
+		void OnShowCallBack()
+		{
+		}
+		
+		void OnHideCallBack()
+		{
+			m_Trans.localPosition = DEFINE.STARTPOS;
+			gameObject.SetActive(false);
+		}
+
+		public void TouchClose()
+		{
+			Debug.Log ("TouchClose");
+
+			if (!GLOBAL.bTouch) {
+				return;
+			}
+			GLOBAL.bTouch = false;
+
+			SoundMgr.Inst.PlaySFX(SOUND.SFX_BTN0);
+
+			PopupMgr.Inst.HidePopup (false);
+		}
+		public void TouchQuit()
+		{
+			Debug.Log ("TouchMoreGame");
+			if (!GLOBAL.bTouch) {
+				return;
+			}
+			Application.Quit ();
+		}
+
+	}
+}

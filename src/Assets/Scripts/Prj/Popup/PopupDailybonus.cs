@@ -1,0 +1,110 @@
+using ELNOVO.Global;
+using ELNOVO.Manager;
+using DG.Tweening;
+using Prj.UI;
+using UnityEngine;
+using UnityEngine.UI;
+using static ELNOVO.Global.DEFINE;
+using static ELNOVO.Global.GLOBAL;
+
+namespace Prj.Popup
+{
+
+    public class PopupDailybonus : BasePopup
+    {
+        public DailyObj[] gObj;
+        public override void OnShowPopup(bool callback)
+        {
+            base.OnShowPopup(callback);
+            for(int i =0; i< gObj.Length; ++i)
+            {
+                gObj[i].Init();
+            }
+        }
+
+        public override void OnHidePopup(bool callback)
+        {
+            base.OnHidePopup(callback);
+        }
+
+        public override void OnHidePopupNow(bool callback)
+        {
+            base.OnHidePopupNow(callback);
+        }
+
+        public override void OnUpdatePopup()
+        {
+            base.OnUpdatePopup();
+        }
+
+        public override void OnSetPopupData()
+        {
+            base.OnSetPopupData();
+            ShowDelegate = new OnDelegateShowCallBack(OnShowCallBack);
+            HideDelegate = new OnDelegateShowCallBack(OnHideCallBack);
+            m_Trans.localPosition = STARTPOS;
+            gameObject.SetActive(false);
+        }
+
+        public override void OnSetPopupButton()
+        {
+            base.OnSetPopupButton();
+        }
+
+        void OnShowCallBack()
+        {
+
+        }
+
+        void OnHideCallBack()
+        {
+            m_Trans.localPosition = STARTPOS;
+            gameObject.SetActive(false);
+        }
+
+        public void TouchClose()
+        {
+            Debug.Log("TouchClose");
+            if (!bTouch)
+            {
+                return;
+            }
+            bTouch = false;
+
+            switch(GLOBAL.iRewardDay)
+            {
+                case 0:
+                case 1:
+                    GLOBAL.iJewel += 10;
+                    break;
+                case 2:
+                case 3:
+                    GLOBAL.iJewel += 20;
+                    break;
+                case 4:
+                    GLOBAL.iJewel += 30;
+                    break;
+                case 5:
+                    GLOBAL.iJewel += 50;
+                    break;
+                case 6:
+                    GLOBAL.iJewel += 100;
+                    break;
+            }
+            GLOBAL.iRewardDay++;
+            GLOBAL.iRewardAllDay++;
+            
+            if (GLOBAL.iRewardDay > 6)
+            {
+                GLOBAL.iRewardDay = 0;
+            }
+            GLOBAL.bDailyRewardShow = false;
+            DataMgr.Inst.SaveDaily();
+            UiMgr.Inst.SetJewel();
+            ELNOVO.Manager.SoundMgr.Inst.PlaySFX(SOUND.SFX_JEWEL);
+            PopupMgr.Inst.HidePopup(false);
+        }
+
+
+    }
+}
