@@ -36,7 +36,7 @@ namespace Prj.Slide
             {
                 if( GLOBAL.MentalStat.iLevel >= DEFINE.iSkillUnlockLevel[ (int)skillType ] )
                 {
-                    GLOBAL.skills[ (int)type ].iLevel = 1;
+                    GLOBAL.skills[ (int)skillType ].iLevel = 1;
                     gBtns[ 1 ].SetActive( false );
                     if( GLOBAL.fMoney >= DEFINE.SkillPrice[ GLOBAL.skills[ (int)skillType ].iLevel - 1 ] )
                         gBtns[ 0 ].SetActive( true );

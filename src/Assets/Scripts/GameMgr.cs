@@ -81,6 +81,7 @@ namespace Prj.Game
 			gDron.SetActive(true);
 
 			Timing.RunCoroutine(SaveData());
+			Timing.RunCoroutine(DronSet());
 		}
 		
 		// Update is called once per frame

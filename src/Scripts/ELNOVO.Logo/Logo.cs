@@ -12,6 +12,7 @@ namespace ELNOVO.Logo
         private void Awake()
         {
             ELNOVO.Manager.DataMgr.Inst.LoadData();
+            StartCoroutine("GoMain");
         }
 
         private IEnumerator GoMain()

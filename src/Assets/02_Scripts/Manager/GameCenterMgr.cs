@@ -55,7 +55,9 @@ namespace ELNOVO.Manager
 
 		public void ShowLeaderBoard()
 		{
-
+			if (Social.localUser.authenticated) {
+				Social.ShowLeaderboardUI();
+			}
 		}
 
 		public void ReportProgress(string achievementId,double progress)

@@ -1,6 +1,5 @@
 using UnityEngine;
 using ELNOVO.Global;
-using ELNOVO.Utility;
 using UnityEngine.UI;
 
 using System.Collections.Generic;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using UnityEngine;
 using ELNOVO.Global;
-using ELNOVO.Utility;
 
 namespace ELNOVO.Manager
 {

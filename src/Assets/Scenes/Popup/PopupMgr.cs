@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using BO;
 using ELNOVO.Global;
 using ELNOVO.util;
 using System;

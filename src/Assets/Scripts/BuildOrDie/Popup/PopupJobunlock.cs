@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using BO;
 using ELNOVO.Global;
 using ELNOVO.util;
 using ELNOVO.Manager;
@@ -113,6 +112,7 @@ namespace Prj.Popup
 			Debug.Log ("TouchShareActive");
 
 			SoundMgr.Inst.PlaySFX(SOUND.SFX_BTN0);
+			gShare.SetActive(true);
 		}
 
 		public void TouchShare(int _iType)
@@ -120,6 +120,19 @@ namespace Prj.Popup
 			Debug.Log ("TouchShare : "+_iType);
 
 			SoundMgr.Inst.PlaySFX(SOUND.SFX_BTN0);
+			switch (_iType) {
+			case 0:
+				ELNOVO.Platform.ShareManager.Inst.shareToFacebook(0);
+				break;
+			case 1:
+				ELNOVO.Platform.ShareManager.Inst.shareToTwitter(0);
+				break;
+			case 2:
+				ELNOVO.Platform.ShareManager.Inst.shareGeneric(0);
+				break;
+			}
+			GLOBAL.AchiveData[4]++;
+			DataMgr.Inst.SaveAchive(4);
 		}
 
 	}

@@ -1,5 +1,4 @@
 using UnityEngine;
-using BO;
 using ELNOVO.Global;
 using UnityEngine.UI;
 using ELNOVO.util;
@@ -7,7 +6,6 @@ using ELNOVO.Platform;
 using ELNOVO.Manager;
 using Prj.UI;
 using Prj.Game;
-using BO.Ui;
 using Prj.Slide;
 
 namespace Prj.Popup

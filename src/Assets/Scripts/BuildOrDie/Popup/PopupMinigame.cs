@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using BO;
 using ELNOVO.Global;
 using ELNOVO.util;
 using ELNOVO.Manager;
@@ -79,6 +78,8 @@ namespace Prj.Popup
 			SoundMgr.Inst.PlayBGM (SOUND.BGM_GAME_MINI, true);
 
 			MEC.Timing.KillCoroutines ();
+			GLOBAL.bEnergyStart = false;
+			GLOBAL.bMoneyStart = false;
 			switch (_iIdx) {
 			case 0:
 				SceneMgr.Inst.ChangeScene (DEFINE.SCENE.MINI1);

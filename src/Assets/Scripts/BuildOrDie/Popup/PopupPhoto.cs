@@ -1,5 +1,4 @@
 using UnityEngine;
-using BO;
 using ELNOVO.Global;
 using UnityEngine.UI;
 using ELNOVO.util;

@@ -99,12 +99,16 @@ namespace Prj.Popup
         {
             Debug.Log("TouchRate");
             SoundMgr.Inst.PlaySFX(SOUND.SFX_BTN0);
+            Application.OpenURL(URLs.RATE_AND);
+            ELNOVO.Platform.Analytics.Inst.onAppRatingAccessed();
         }
 
         public void TouchMoregame()
         {
             Debug.Log("TouchRate");
             SoundMgr.Inst.PlaySFX(SOUND.SFX_BTN0);
+            Application.OpenURL(URLs.MORE_GAME_AND);
+            ELNOVO.Platform.Analytics.Inst.onMoregameAccessed();
         }
 
         void SetBgm()

@@ -54,18 +54,38 @@ namespace ELNOVO.Platform
     
         void ShareSC()
         {
-            
+            string sPath = System.IO.Path.Combine(Application.persistentDataPath, "share.png");
+            System.IO.File.WriteAllBytes(sPath, GLOBAL.ScreenShot.EncodeToPNG());
+
+            AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
+            jo.Call("Share", new object[] { sPath, iType });
+
+            if (iType == 0)
+                Analytics.Inst.onShareToFacebook();
+            else if (iType == 1)
+                Analytics.Inst.onShareToTwitter();
+            else
+                Analytics.Inst.onShareToNative();
         }
        
 
         public void shareToFacebook(int _iShareType = 0)
         {
-           
+            iType = 0;
+            if (_iShareType == 0)
+                makePostImage1(_iShareType);
+            else
+                ShareSC();
         }
 
         public void shareToTwitter(int _iShareType = 0)
         {
-            
+            iType = 1;
+            if (_iShareType == 0)
+                makePostImage1(_iShareType);
+            else
+                ShareSC();
         }
 
         public void shareGeneric(int _iShareType = 0)
