@@ -4,6 +4,7 @@ using ELNOVO.Global;
 using UnityEngine.UI;
 
 using Prj.Popup;
+using Prj.UI;
 using ELNOVO.util;
 using ELNOVO.Manager;
 
