@@ -41,8 +41,6 @@ namespace UnityEngine
 			return go;
 		}
 
-		public static void RegisterAsset(string path, Object asset) => Engine.resources[path] = asset;
-
 		public static void LoadScene(string name) => Engine.LoadScene(name);
 
 		public static string CurrentScene => Engine.currentScene;

@@ -84,17 +84,6 @@ namespace UnityEngine.Events
 {
 	public class UnityEvent<T0>
 	{
-		[NonSerialized] readonly List<UnityAction<T0>> calls = new List<UnityAction<T0>>();
-
-		public void AddListener(UnityAction<T0> call) => calls.Add(call);
-
-		public void RemoveListener(UnityAction<T0> call) => calls.Remove(call);
-
-		public void Invoke(T0 arg0)
-		{
-			foreach (UnityAction<T0> a in calls.ToArray()) a(arg0);
-		}
+		public void Invoke(T0 arg0) { }
 	}
-
-	public delegate void UnityAction<T0>(T0 arg0);
 }
