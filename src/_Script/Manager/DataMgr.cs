@@ -85,6 +85,7 @@ namespace ELNOVO.Manager
 
             for (int i = 2; i < GLOBAL.MentalStat.iLevel + 1; i++)
             {
+                GLOBAL.MentalStat.fCurStat += GLOBAL.MentalStat.fPlusStat;
                 GLOBAL.MentalStat.fLevelUpCost += GLOBAL.MentalStat.fLevelUpCost * 80 / 100;
                 if (i == 2)
                 {
@@ -94,7 +95,6 @@ namespace ELNOVO.Manager
                 {
                     GLOBAL.MentalStat.fPlusStat = GLOBAL.MentalStat.fCurStat * 62 / 100;
                 }
-                GLOBAL.MentalStat.fCurStat += GLOBAL.MentalStat.fPlusStat;
             }
             if (GLOBAL.MentalStat.iLevel > 2)
             {
