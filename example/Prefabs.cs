@@ -127,7 +127,9 @@ namespace Example
 					popup = skill;
 					break;
 				case DEFINE.POPUP.POPUP_NEWJOB:
-					popup = go.AddComponent<PopupJobunlock>();
+					PopupJobunlock job = go.AddComponent<PopupJobunlock>();
+					job.gShare = Named(go, false, "Share")[0];
+					popup = job;
 					break;
 				case DEFINE.POPUP.POPUP_AD:
 					popup = go.AddComponent<PopupAd>();

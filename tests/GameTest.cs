@@ -43,12 +43,12 @@ namespace Dumbbell.Tests
 				_edit();
 			}
 			DataMgr.Inst.SaveData();
-			Game.Quit();
 			Reboot();
 		}
 
 		protected void Reboot()
 		{
+			Assert.Empty(Host.Errors);
 			Game.Quit();
 			Game.Boot(sSaveDir);
 			WaitFor(() => Host.CurrentScene == "Game", 5);
@@ -78,11 +78,17 @@ namespace Dumbbell.Tests
 
 		public void Dispose()
 		{
-			Game.Quit();
-			Assert.Empty(Host.Errors);
-			if (Directory.Exists(sSaveDir))
+			try
 			{
-				Directory.Delete(sSaveDir, true);
+				Assert.Empty(Host.Errors);
+			}
+			finally
+			{
+				Game.Quit();
+				if (Directory.Exists(sSaveDir))
+				{
+					Directory.Delete(sSaveDir, true);
+				}
 			}
 		}
 	}
