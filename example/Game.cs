@@ -17,13 +17,14 @@ namespace Example
 
 		static List<KeyValuePair<FieldInfo, object>> statics;
 
-		public static void Boot(string saveDir, SystemLanguage lang = SystemLanguage.English)
+		public static void Boot(string saveDir, SystemLanguage lang = SystemLanguage.English, RuntimePlatform platform = RuntimePlatform.Android)
 		{
 			Host.Reset();
 			RestoreStatics();
 			Directory.CreateDirectory(saveDir);
 			Application.persistentDataPath = Path.GetFullPath(saveDir);
 			Application.systemLanguage = lang;
+			Application.platform = platform;
 			Scenes.Register();
 			Prefabs.Register();
 			Host.LoadScene("Logo");

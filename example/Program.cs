@@ -11,6 +11,7 @@ namespace Example
 		{
 			string save = Path.Combine(Directory.GetCurrentDirectory(), "save");
 			SystemLanguage lang = SystemLanguage.English;
+			RuntimePlatform platform = RuntimePlatform.Android;
 			for (int i = 0; i < args.Length; i++)
 			{
 				if (args[i] == "--save" && i + 1 < args.Length)
@@ -25,14 +26,22 @@ namespace Example
 						return 2;
 					}
 				}
+				else if (args[i] == "--platform" && i + 1 < args.Length)
+				{
+					if (!Enum.TryParse(args[++i], true, out platform))
+					{
+						Console.Error.WriteLine("unknown platform: " + args[i]);
+						return 2;
+					}
+				}
 				else
 				{
-					Console.Error.WriteLine("usage: Example [--lang LANGUAGE] [--save DIR] < commands");
+					Console.Error.WriteLine("usage: Example [--lang LANGUAGE] [--save DIR] [--platform IPhonePlayer] < commands");
 					return 2;
 				}
 			}
 
-			Game.Boot(save, lang);
+			Game.Boot(save, lang, platform);
 			string line;
 			while (!Host.QuitRequested && (line = Console.ReadLine()) != null)
 			{

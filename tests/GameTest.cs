@@ -14,9 +14,9 @@ namespace Dumbbell.Tests
 	{
 		protected readonly string sSaveDir = Path.Combine(Path.GetTempPath(), "dumbbell-tests", Guid.NewGuid().ToString("N"));
 
-		protected void Boot(SystemLanguage _lang = SystemLanguage.English)
+		protected void Boot(SystemLanguage _lang = SystemLanguage.English, RuntimePlatform _platform = RuntimePlatform.Android)
 		{
-			Game.Boot(sSaveDir, _lang);
+			Game.Boot(sSaveDir, _lang, _platform);
 			WaitFor(() => Host.CurrentScene == "Game" || Host.CurrentScene == "Intro", 5);
 		}
 

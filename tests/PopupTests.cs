@@ -407,21 +407,22 @@ namespace Dumbbell.Tests
 		}
 
 		[Fact]
-		public void GameCenterSignsInOnlyWhenAskedAndShowsNothingWithoutAPlayer()
+		public void GameCenterSignsInOnIphoneOnlyAndThenReachesSocial()
 		{
-			string sOut = Capture(() => Boot());
-			Assert.DoesNotContain("Social.", sOut);
-			sOut = Capture(() => Game.Press("GameCenterMgr", "Authenticate"));
-			Assert.Contains("Social.localUser.Authenticate", sOut);
-			Assert.Contains("Failed to authenticate", sOut);
+			Assert.DoesNotContain("Social.", Capture(() => Boot()));
+			string sOut = Capture(() => Boot(SystemLanguage.English, RuntimePlatform.IPhonePlayer));
+			Assert.Contains("Authenticated, checking achievements", sOut);
 			sOut = Capture(() =>
 			{
 				Game.Press("GameCenterMgr", "ReportScore", LeaderboardNames.HIGH_SCORE + " 100");
-				Game.Press("GameCenterMgr", "ReportProgress", AchievementNames.I_like_it + " 100");
+				Game.Press("GameCenterMgr", "ReportProgress", AchievementNames.I_like_it + " 50");
 				Game.Press("GameCenterMgr", "ShowLeaderBoard");
 				Game.Press("GameCenterMgr", "ShowAchievements");
 			});
-			Assert.DoesNotContain("Social.", sOut);
+			Assert.Contains("Social.ReportScore 100 " + LeaderboardNames.HIGH_SCORE + "\nHandleScoreReported : True", sOut.Replace("\r", ""));
+			Assert.Contains("Social.ReportProgress " + AchievementNames.I_like_it + " 50\nHandleProgressReported : True", sOut.Replace("\r", ""));
+			Assert.Contains("Social.ShowLeaderboardUI", sOut);
+			Assert.Contains("Social.ShowAchievementsUI", sOut);
 		}
 
 		[Fact]

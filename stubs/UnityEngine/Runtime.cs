@@ -45,7 +45,7 @@ namespace UnityEngine
 
 	public static class Application
 	{
-		public static RuntimePlatform platform => RuntimePlatform.Android;
+		public static RuntimePlatform platform { get; set; } = RuntimePlatform.Android;
 		public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.English;
 		public static string persistentDataPath { get; set; } = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Dumbbell");
 		public static int targetFrameRate { get; set; } = -1;

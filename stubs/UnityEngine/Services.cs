@@ -1,4 +1,4 @@
-// Stand-in for Unity's engine (UnityEngine, UnityEngine.Analytics): Social, the Android bridge and Analytics; nothing leaves the machine, calls are printed.
+// Stand-in for Unity's engine (UnityEngine, UnityEngine.Analytics): Social (sign-in: the local user signs in at once), the Android bridge and Analytics; nothing leaves the machine, calls are printed.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -7,18 +7,20 @@ namespace UnityEngine
 {
 	public static class Social
 	{
-		public static ILocalUser localUser { get; } = new LocalUser();
+		static readonly LocalUser user = new LocalUser();
+
+		public static ILocalUser localUser => user;
 
 		public static void ReportScore(long score, string board, Action<bool> callback)
 		{
 			Console.WriteLine("Social.ReportScore " + score + " " + board);
-			callback?.Invoke(false);
+			callback?.Invoke(user.authenticated);
 		}
 
 		public static void ReportProgress(string achievementID, double progress, Action<bool> callback)
 		{
 			Console.WriteLine("Social.ReportProgress " + achievementID + " " + progress);
-			callback?.Invoke(false);
+			callback?.Invoke(user.authenticated);
 		}
 
 		public static void ShowAchievementsUI() => Console.WriteLine("Social.ShowAchievementsUI");
@@ -27,12 +29,18 @@ namespace UnityEngine
 
 		sealed class LocalUser : ILocalUser
 		{
-			public bool authenticated => false;
+			public bool authenticated { get; private set; }
+
+			public LocalUser()
+			{
+				Host.onReset += () => authenticated = false;
+			}
 
 			public void Authenticate(Action<bool> callback)
 			{
 				Console.WriteLine("Social.localUser.Authenticate");
-				callback?.Invoke(false);
+				authenticated = true;
+				callback?.Invoke(true);
 			}
 		}
 	}
