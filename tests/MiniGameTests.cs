@@ -265,5 +265,21 @@ namespace Dumbbell.Tests
 			Assert.False(pvp.players[0].gameObject.activeSelf);
 			Assert.Null(Obj("Player0/Body/Label"));
 		}
+
+		[Fact]
+		public void PvpRoundWithoutANewAimShootsTheLastAimAtItsOwnStrength()
+		{
+			SavedGame();
+			Game.Load("Pvp");
+			Game.Wait(0.2f);
+			PvpMgr pvp = Obj("PvpMgr").GetComponent<PvpMgr>();
+			Rigidbody2D body = pvp.players[0].gBody.GetComponent<Rigidbody2D>();
+			Game.Swipe(600, 600, 400, 700);
+			WaitFor(() => pvp.state == DEFINE.PVP_STATE.SHOOT_THE_BALL, 6);
+			float fFirst = body.velocity.magnitude;
+			WaitFor(() => Txt("PvpUi/Round") == "2", 3);
+			WaitFor(() => pvp.state == DEFINE.PVP_STATE.SHOOT_THE_BALL, 6);
+			Assert.Equal(fFirst, body.velocity.magnitude, 3);
+		}
 	}
 }

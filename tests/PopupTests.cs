@@ -386,16 +386,19 @@ namespace Dumbbell.Tests
 		[Fact]
 		public void AdsBridgeCallsAndroidAndHandlesFailureRewardAndBannerClose()
 		{
-			SavedGame();
+			SavedGame(() => GLOBAL.MentalStat.iLevel = 3);
 			Open(DEFINE.POPUP.POPUP_ADRMB);
 			string sOut = Capture(() => Game.Press("PopupADRmb", "TouchReward"));
 			Assert.Contains("Android currentActivity.ShowAd(\"0\")", sOut);
-			Assert.Contains("AnalyticsEvent ShowAd", sOut);
+			Assert.Contains("AnalyticsEvent ShowAd {Energy: 0, Money: 0, MentalLevel: 3}", sOut);
 			Assert.True(GLOBAL.AchiveData[5] == 1);
 			Assert.Null(Music());
 			Game.Press("AdsMgr", "HandleShowResult", "1");
 			Assert.Equal(0, GLOBAL.iJewel);
-			WatchAd();
+			Game.Press("PopupADRmb", "TouchClose");
+			Game.Wait(1);
+			Open(DEFINE.POPUP.POPUP_ADRMB);
+			Game.Press("PopupADRmb", "TouchReward");
 			WatchAd();
 			Assert.Equal(30, GLOBAL.iJewel);
 			Assert.Equal(SOUND.BGM_GAME, Music());

@@ -178,11 +178,12 @@ namespace Prj.Pvp {
             if (players[iMyBall].gBody != null)
             {
                 // Change speed with shooting power, shooting power is between 0 and 1.
-                vMyshootSpeed.Scale(new Vector2(shootingPower * fMypower, shootingPower * fMypower));
+                Vector2 vShootSpeed = vMyshootSpeed;
+                vShootSpeed.Scale(new Vector2(shootingPower * fMypower, shootingPower * fMypower));
 
                 Rigidbody2D rigidBody = players[iMyBall].gBody.GetComponent<Rigidbody2D>();
 
-                rigidBody.velocity = new Vector2(vMyshootSpeed.x, vMyshootSpeed.y);
+                rigidBody.velocity = new Vector2(vShootSpeed.x, vShootSpeed.y);
 
                 players[iMyBall].bControlEnabled = false;
                 players[iMyBall].bPlayerShooted = true;

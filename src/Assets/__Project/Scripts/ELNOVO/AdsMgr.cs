@@ -62,7 +62,7 @@ public class AdsMgr : MonoBehaviour
 		System.Collections.Generic.Dictionary<string, object> analyticsDic = new System.Collections.Generic.Dictionary<string, object>();
 		analyticsDic.Add("Energy", ELNOVO.Global.GLOBAL.fEnergy.ToString());
 		analyticsDic.Add("Money", ELNOVO.Global.GLOBAL.fMoney.ToString());
-		analyticsDic.Add("MentalLevel", ELNOVO.Global.GLOBAL.iMentalLevel);
+		analyticsDic.Add("MentalLevel", ELNOVO.Global.GLOBAL.MentalStat.iLevel);
 
 		UnityEngine.Analytics.AnalyticsEvent.Custom(analyticsStr, analyticsDic);
 	
@@ -105,6 +105,7 @@ public class AdsMgr : MonoBehaviour
 		case "1":
 			{
 				Debug.LogError("The ad failed to be shown.");
+				onGetReward = null;
 			}
 			break;
 		case "2":
