@@ -1,3 +1,4 @@
+// The host's part: boots the game, runs frames and delivers touches, button presses and the back key; prints the screen.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -47,13 +48,7 @@ namespace Example
 						{
 							continue;
 						}
-						try
-						{
-							statics.Add(new KeyValuePair<FieldInfo, object>(f, f.GetValue(null)));
-						}
-						catch (Exception)
-						{
-						}
+						statics.Add(new KeyValuePair<FieldInfo, object>(f, f.GetValue(null)));
 					}
 				}
 				return;
@@ -165,6 +160,7 @@ namespace Example
 				}
 			}
 			Component blocked = null;
+			string refused = null;
 			foreach (Component c in found)
 			{
 				MethodInfo m = Find(c.GetType(), method, args.Length);
@@ -186,13 +182,43 @@ namespace Example
 					blocked = blocked ?? c;
 					continue;
 				}
+				string why = Refused(c, method, args);
+				if (why != null)
+				{
+					refused = refused ?? why;
+					continue;
+				}
 				return Call(c, m, args);
+			}
+			if (refused != null)
+			{
+				Console.WriteLine("not pressed: " + refused);
+				return null;
 			}
 			if (blocked != null)
 			{
 				throw new InvalidOperationException(Host.PathOf(blocked.gameObject) + " is behind the open popup " + Prj.Popup.PopupMgr.Inst.curIdx);
 			}
 			throw new ArgumentException("no active object or component '" + objectOrClass + "' with a method " + method + "(" + args.Length + " argument(s))");
+		}
+
+		static string Refused(Component c, string method, string[] args)
+		{
+			string why = null;
+			foreach (GameObject go in Host.Objects)
+			{
+				SceneButton b = go.GetComponent<SceneButton>();
+				if (b == null || b.target != c || b.method != method || (b.arg != null && b.arg != string.Join(" ", args)))
+				{
+					continue;
+				}
+				if (go.activeInHierarchy && b.interactable)
+				{
+					return null;
+				}
+				why = why ?? Host.PathOf(go) + (go.activeInHierarchy ? " is not interactable" : " is hidden");
+			}
+			return why;
 		}
 
 		static MethodInfo Find(Type t, string name, int argc)

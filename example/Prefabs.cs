@@ -1,3 +1,4 @@
+// The host's part: the prefabs that the game loads through Resources (popups, sounds, backgrounds, tutorial steps).
 using System;
 using UnityEngine;
 using UnityEngine.UI;
@@ -8,7 +9,7 @@ using Prj.UI;
 
 namespace Example
 {
-	public static partial class Prefabs
+	public static class Prefabs
 	{
 		public static void Register()
 		{
@@ -16,24 +17,6 @@ namespace Example
 			RegisterSounds();
 			RegisterBackgrounds();
 			RegisterTutorial();
-		}
-
-		static Text Label(GameObject parent, string name, string text)
-		{
-			Text t = Wire.Add<Text>(parent, name);
-			t.text = text;
-			return t;
-		}
-
-		static GameObject[] Named(GameObject parent, bool active, params string[] names)
-		{
-			GameObject[] list = new GameObject[names.Length];
-			for (int i = 0; i < names.Length; i++)
-			{
-				list[i] = Wire.Child(parent, names[i]);
-				list[i].SetActive(active);
-			}
-			return list;
 		}
 
 		static void RegisterSounds()
@@ -52,7 +35,7 @@ namespace Example
 			{
 				Host.RegisterPrefab("Prefabs/BG/Background_" + Utils.formatNumber4(i), go =>
 				{
-					go.AddComponent<BgObject>().gBg = Named(go, true, "Sky", "Building", "Ground");
+					go.AddComponent<BgObject>().gBg = Wire.Named(go, true, "Sky", "Building", "Ground");
 				});
 			}
 		}
@@ -66,7 +49,7 @@ namespace Example
 				for (int j = 0; j <= DEFINE.TUTO_MAX_SUB[i]; j++)
 				{
 					string step = "Tutorial: " + TutoTopics[i] + " (" + (j + 1) + "/" + (DEFINE.TUTO_MAX_SUB[i] + 1) + ")";
-					Host.RegisterPrefab("Tuto/Tuto_" + Utils.formatNumber4(i) + "_" + Utils.formatNumber4(j), go => Label(go, "Guide", step));
+					Host.RegisterPrefab("Tuto/Tuto_" + Utils.formatNumber4(i) + "_" + Utils.formatNumber4(j), go => Wire.Label(go, "Guide", step));
 				}
 			}
 		}
@@ -82,18 +65,18 @@ namespace Example
 
 		static void BuildPopup(GameObject go, DEFINE.POPUP type)
 		{
-			Label(go, "Title", go.name);
+			Wire.Label(go, "Title", go.name);
 			BasePopup popup;
 			switch (type)
 			{
 				case DEFINE.POPUP.POPUP_CONFIG:
 					PopupConfig config = go.AddComponent<PopupConfig>();
-					config.gBgm = Named(go, false, "BgmOff", "BgmOn");
-					Label(config.gBgm[0], "Label", "Music: off");
-					Label(config.gBgm[1], "Label", "Music: on");
-					config.gSfx = Named(go, false, "SfxOff", "SfxOn");
-					Label(config.gSfx[0], "Label", "Sound: off");
-					Label(config.gSfx[1], "Label", "Sound: on");
+					config.gBgm = Wire.Named(go, false, "BgmOff", "BgmOn");
+					Wire.Label(config.gBgm[0], "Label", "Music: off");
+					Wire.Label(config.gBgm[1], "Label", "Music: on");
+					config.gSfx = Wire.Named(go, false, "SfxOff", "SfxOn");
+					Wire.Label(config.gSfx[0], "Label", "Sound: off");
+					Wire.Label(config.gSfx[1], "Label", "Sound: on");
 					popup = config;
 					break;
 				case DEFINE.POPUP.POPUP_QUIT:
@@ -119,16 +102,17 @@ namespace Example
 					break;
 				case DEFINE.POPUP.POPUP_SKILLUNLOCK:
 					PopupSkillunlock skill = go.AddComponent<PopupSkillunlock>();
-					skill.gTitleImg = Named(go, false, "TitleProtein", "TitleSteroid");
-					skill.gSkillImg = Named(go, false, "ImgProtein", "ImgSteroid");
-					skill.gSkillDescription = Named(go, false, "DescProtein", "DescSteroid");
-					Label(skill.gSkillDescription[0], "Label", "Protein unlocked");
-					Label(skill.gSkillDescription[1], "Label", "Steroid unlocked");
+					skill.gTitleImg = Wire.Named(go, false, "TitleProtein", "TitleSteroid");
+					skill.gSkillImg = Wire.Named(go, false, "ImgProtein", "ImgSteroid");
+					skill.gSkillDescription = Wire.Named(go, false, "DescProtein", "DescSteroid");
+					Wire.Label(skill.gSkillDescription[0], "Label", "Protein unlocked");
+					Wire.Label(skill.gSkillDescription[1], "Label", "Steroid unlocked");
 					popup = skill;
 					break;
 				case DEFINE.POPUP.POPUP_NEWJOB:
 					PopupJobunlock job = go.AddComponent<PopupJobunlock>();
-					job.gShare = Named(go, false, "Share")[0];
+					job.gShare = Wire.Named(go, false, "Share")[0];
+					Wire.Button(job.gShare, job, "TouchShare");
 					popup = job;
 					break;
 				case DEFINE.POPUP.POPUP_AD:
@@ -136,7 +120,7 @@ namespace Example
 					break;
 				case DEFINE.POPUP.POPUP_AD_REWARD:
 					PopupAdReward adReward = go.AddComponent<PopupAdReward>();
-					adReward.gReward = Named(go, false, "RewardEnergy", "RewardMoney");
+					adReward.gReward = Wire.Named(go, false, "RewardEnergy", "RewardMoney");
 					adReward.tReward = new[] { Wire.Add<Text>(adReward.gReward[0], "Amount"), Wire.Add<Text>(adReward.gReward[1], "Amount") };
 					popup = adReward;
 					break;
@@ -144,7 +128,9 @@ namespace Example
 					popup = go.AddComponent<PopupADRmb>();
 					break;
 				case DEFINE.POPUP.POPUP_DOUBLEINCOME:
-					popup = go.AddComponent<PopupDoubleIncome>();
+					PopupDoubleIncome doubleIncome = go.AddComponent<PopupDoubleIncome>();
+					doubleIncome.btnTouch = Wire.Button(Wire.Child(go, "btnTouch"), doubleIncome, "TouchADReward");
+					popup = doubleIncome;
 					break;
 				case DEFINE.POPUP.POPUP_REWARD_LEVELUP:
 					PopupRewardLevelUp rewardLevelUp = go.AddComponent<PopupRewardLevelUp>();
@@ -158,7 +144,7 @@ namespace Example
 					break;
 				case DEFINE.POPUP.POPUP_MINIGAME:
 					popup = go.AddComponent<PopupMinigame>();
-					MiniCards(go);
+					MiniCards(go, (PopupMinigame)popup);
 					break;
 				case DEFINE.POPUP.POPUP_MINI_TUTORIAL:
 				case DEFINE.POPUP.POPUP_MINI_TUTORIAL01:
@@ -168,15 +154,20 @@ namespace Example
 					break;
 				case DEFINE.POPUP.POPUP_MINI_REWARD:
 					PopupMiniResult miniResult = go.AddComponent<PopupMiniResult>();
-					miniResult.gBtns = Named(go, false, "BtnsRewardAndAd", "BtnsReward");
+					miniResult.gBtns = Wire.Named(go, false, "BtnsRewardAndAd", "BtnsReward");
+					Wire.Button(Wire.Child(miniResult.gBtns[0], "BtnReward"), miniResult, "TouchReward");
+					Wire.Button(Wire.Child(miniResult.gBtns[0], "BtnAd"), miniResult, "TouchRewardAd");
+					Wire.Button(Wire.Child(miniResult.gBtns[1], "BtnReward"), miniResult, "TouchReward");
 					popup = miniResult;
 					break;
 				case DEFINE.POPUP.POPUP_PVP_TUTORIAL:
 					PopupPvpTuto pvpTuto = go.AddComponent<PopupPvpTuto>();
-					pvpTuto.gScene = Named(go, false, "Page1", "Page2");
-					Label(pvpTuto.gScene[0], "Label", "Swipe back from your ball to aim");
-					Label(pvpTuto.gScene[1], "Label", "Push the others out of the ring");
-					pvpTuto.gBtn = Named(go, false, "BtnPrev", "BtnNext");
+					pvpTuto.gScene = Wire.Named(go, false, "Page1", "Page2");
+					Wire.Label(pvpTuto.gScene[0], "Label", "Swipe back from your ball to aim");
+					Wire.Label(pvpTuto.gScene[1], "Label", "Push the others out of the ring");
+					pvpTuto.gBtn = Wire.Named(go, false, "BtnPrev", "BtnNext");
+					Wire.Button(pvpTuto.gBtn[0], pvpTuto, "TouchPrev");
+					Wire.Button(pvpTuto.gBtn[1], pvpTuto, "TouchNext");
 					popup = pvpTuto;
 					break;
 				case DEFINE.POPUP.POPUP_SKIN:
@@ -206,10 +197,10 @@ namespace Example
 				DailyObj d = Wire.Add<DailyObj>(go, "Day" + (i + 1));
 				d.iDay = i;
 				d.bEvt = evt;
-				d.gDay = Named(d.gameObject, false, "Received", "Today", "Later");
-				Label(d.gDay[0], "Label", "Day " + (i + 1) + ": received");
-				Label(d.gDay[1], "Label", "Day " + (i + 1) + ": today");
-				Label(d.gDay[2], "Label", "Day " + (i + 1));
+				d.gDay = Wire.Named(d.gameObject, false, "Received", "Today", "Later");
+				Wire.Label(d.gDay[0], "Label", "Day " + (i + 1) + ": received");
+				Wire.Label(d.gDay[1], "Label", "Day " + (i + 1) + ": today");
+				Wire.Label(d.gDay[2], "Label", "Day " + (i + 1));
 				days[i] = d;
 			}
 			return days;
@@ -241,13 +232,13 @@ namespace Example
 			new DEFINE.MUSCLE_UP[0],
 		};
 
-		static void MiniCards(GameObject go)
+		static void MiniCards(GameObject go, PopupMinigame popup)
 		{
 			for (int i = 0; i < MiniNames.Length; i++)
 			{
 				MiniGameObj card = Wire.Add<MiniGameObj>(go, "MiniCard" + i);
 				card.type = i;
-				Label(card.gameObject, "Name", MiniNames[i]);
+				Wire.Label(card.gameObject, "Name", MiniNames[i]);
 				card.muscletype = MiniMuscles[i];
 				int values = i == 3 ? 2 : card.muscletype.Length + 1;
 				card.tVal = new Text[values];
@@ -256,9 +247,11 @@ namespace Example
 					card.tVal[j] = Wire.Add<Text>(card.gameObject, j == values - 1 ? "Total" : i == 3 ? "Mental" : card.muscletype[j].ToString());
 				}
 				card.gBtn = Wire.Child(card.gameObject, "BtnPlay");
-				Label(card.gBtn, "Label", "Play");
+				Wire.Button(card.gBtn, popup, "TouchStartGame", i.ToString());
+				Wire.Label(card.gBtn, "Label", "Play");
 				card.gAdRestartBtn = Wire.Child(card.gameObject, "BtnAdRestart");
-				Label(card.gAdRestartBtn, "Label", "Play again now (ad)");
+				Wire.Button(card.gAdRestartBtn, card, "OnBtnPlayAdRestart");
+				Wire.Label(card.gAdRestartBtn, "Label", "Play again now (ad)");
 				card.tLeftTime = Wire.Add<Text>(card.gAdRestartBtn, "LeftTime");
 			}
 		}
@@ -266,8 +259,8 @@ namespace Example
 		static PopupAchivement BuildAchivement(GameObject go)
 		{
 			PopupAchivement popup = go.AddComponent<PopupAchivement>();
-			popup.gViewport = Named(go, false, "Viewport1", "Viewport2");
-			popup.gBtns = Named(go, false, "Tab1Btn", "Tab2Btn");
+			popup.gViewport = Wire.Named(go, false, "Viewport1", "Viewport2");
+			popup.gBtns = Wire.Named(go, false, "Tab1Btn", "Tab2Btn");
 			int count = Enum.GetValues(typeof(DEFINE.ACHIVEMENT)).Length;
 			int first = (int)DEFINE.ACHIVEMENT.CHEST;
 			popup.achiveList1 = new AchiveObj[first];
@@ -276,8 +269,9 @@ namespace Example
 			{
 				AchiveObj row = Wire.Add<AchiveObj>(popup.gViewport[i < first ? 0 : 1], "Achive" + i);
 				row.type = (DEFINE.ACHIVEMENT)i;
-				Label(row.gameObject, "Name", row.type.ToString());
-				row.gBtns = Named(row.gameObject, false, "BtnLocked", "BtnClaim");
+				Wire.Label(row.gameObject, "Name", row.type.ToString());
+				row.gBtns = Wire.Named(row.gameObject, false, "BtnLocked", "BtnClaim");
+				Wire.Button(row.gBtns[1], row, "TouchGetJewel");
 				foreach (GameObject btn in row.gBtns)
 				{
 					Wire.Add<Text>(Wire.Child(btn, "Touch"), "Txt_Energy");
@@ -299,9 +293,9 @@ namespace Example
 		static PopupSkin BuildSkin(GameObject go)
 		{
 			PopupSkin popup = go.AddComponent<PopupSkin>();
-			popup.gColor = Named(go, true, "SkinColors", "HairColors");
+			popup.gColor = Wire.Named(go, true, "SkinColors", "HairColors");
 			popup.gColor[1].SetActive(false);
-			popup.gBtnAble = Named(go, true, "BtnSkin", "BtnHair");
+			popup.gBtnAble = Wire.Named(go, true, "BtnSkin", "BtnHair");
 			popup.gBtnAble[0].SetActive(false);
 			popup.imgFace = new[] { Wire.Add<Image>(go, "Face"), Wire.Add<Image>(go, "Ears") };
 			popup.imgHair = Wire.Add<Image>(go, "Hair");
@@ -309,11 +303,11 @@ namespace Example
 			popup.gHairColor = Wire.Children(popup.gColor[1], "HairSelected", DEFINE.HAIR_COLOR.Length, false);
 			for (int i = 0; i < popup.gFaceColor.Length; i++)
 			{
-				Label(popup.gFaceColor[i], "Label", "Skin colour " + (i + 1) + ": selected");
+				Wire.Label(popup.gFaceColor[i], "Label", "Skin colour " + (i + 1) + ": selected");
 			}
 			for (int i = 0; i < popup.gHairColor.Length; i++)
 			{
-				Label(popup.gHairColor[i], "Label", "Hair colour " + (i + 1) + ": selected");
+				Wire.Label(popup.gHairColor[i], "Label", "Hair colour " + (i + 1) + ": selected");
 			}
 			return popup;
 		}

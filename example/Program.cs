@@ -1,3 +1,4 @@
+// The host's part: the command loop on standard input that stands for the player's touches, keys and the phone.
 using System;
 using System.Globalization;
 using System.IO;

@@ -1,3 +1,4 @@
+// The host's part: the scenes Logo, Intro, Game and Camera built in code, as their Unity scene files would.
 using UnityEngine;
 using UnityEngine.UI;
 using ELNOVO.Global;
@@ -31,13 +32,6 @@ namespace Example
 			go.AddComponent<T>();
 			go.AddComponent<Dontdestroy>();
 			return go;
-		}
-
-		static Text Label(GameObject parent, string text)
-		{
-			Text t = Wire.Add<Text>(parent, "Label");
-			t.text = text;
-			return t;
 		}
 
 		static GameObject MainCamera()
@@ -148,9 +142,9 @@ namespace Example
 			BuildSkills(hud);
 			UiMgr ui = hud.AddComponent<UiMgr>();
 			Wire.Fill(ui);
-			Label(ui.gFever, "FEVER");
-			Label(ui.gMuscleADLevelUpTips, "Muscle level up!");
-			Label(ui.gBannerAd, "Banner ad");
+			Wire.Label(ui.gFever, "Label", "FEVER");
+			Wire.Label(ui.gMuscleADLevelUpTips, "Label", "Muscle level up!");
+			Wire.Label(ui.gBannerAd, "Label", "Banner ad");
 
 			SlideMgr slideMgr = BuildSlides(canvas);
 
@@ -264,6 +258,7 @@ namespace Example
 			SlideMgr mgr = slidesGo.AddComponent<SlideMgr>();
 			mgr.rect = (RectTransform)slidesGo.transform;
 			mgr.gCloseBtn = Wire.Child(slidesGo, "Close");
+			Wire.Button(mgr.gCloseBtn, mgr, "TouchClose");
 			mgr.gCloseBtn.SetActive(false);
 
 			GameObject menu = Wire.Child(canvas, "Menu");
@@ -310,10 +305,7 @@ namespace Example
 		static ScrollRect Scroll(GameObject slide, string name = "Scroll")
 		{
 			ScrollRect sr = Wire.Add<ScrollRect>(slide, name);
-			if (sr.verticalScrollbar == null)
-			{
-				sr.verticalScrollbar = Wire.Add<Scrollbar>(sr.gameObject, "Scrollbar");
-			}
+			sr.verticalScrollbar = Wire.Add<Scrollbar>(sr.gameObject, "Scrollbar");
 			return sr;
 		}
 
@@ -337,6 +329,7 @@ namespace Example
 			sld.slot = Slot<SldObjectMental>(content, "Mental", DEFINE.SLIDE.SLIDE_MENTAL);
 			sld.slot.gMaxBtn = Wire.Child(sld.slot.gameObject, "MaxBtn");
 			sld.slot.gMaxBtn.SetActive(false);
+			Wire.Button(sld.slot.gBtnAble, sld.slot, "TouchUpgrade");
 			Wire.Fill(sld.slot);
 			sld.skillSlot = new SldObjectSkill[4];
 			for (int i = 0; i < 4; i++)
@@ -347,6 +340,7 @@ namespace Example
 				s.gBtns = new[] { Wire.Child(s.gameObject, "BtnBuy"), Wire.Child(s.gameObject, "BtnLocked") };
 				s.gBtns[0].SetActive(false);
 				s.gBtns[1].SetActive(false);
+				Wire.Button(s.gBtns[0], s, "TouchUpgrade");
 				s.tBtnUp = new[] { Wire.Add<Text>(s.gameObject, "Price"), Wire.Add<Text>(s.gBtns[0], "Price"), Wire.Add<Text>(s.gBtns[1], "UnlockLevel") };
 				s.tBtnEnergy = new Text[0];
 				Wire.Fill(s);
@@ -367,6 +361,7 @@ namespace Example
 				s.muscleType = (DEFINE.MUSCLE_UP)i;
 				s.gMaxBtn = Wire.Child(s.gameObject, "MaxBtn");
 				s.gMaxBtn.SetActive(false);
+				Wire.Button(s.gBtnAble, s, "TouchUpgrade");
 				Wire.Fill(s);
 				sld.SldObjList[i] = s;
 			}
@@ -386,6 +381,7 @@ namespace Example
 				s.gBtns = new[] { Wire.Child(s.gameObject, "BtnSelect"), Wire.Child(s.gameObject, "BtnSelected") };
 				s.gBtns[0].SetActive(false);
 				s.gBtns[1].SetActive(false);
+				Wire.Button(s.gBtns[0], s, "TouchUpgrade");
 				s.jobSld = sld;
 				Wire.Fill(s);
 				sld.SldObjList[i] = s;
@@ -400,6 +396,8 @@ namespace Example
 			GameObject tabs = Wire.Child(go, "Tabs");
 			sld.gHome = new[] { Wire.Child(tabs, "HomeTab"), Wire.Child(tabs, "HomeTabSelected") };
 			sld.gVehicle = new[] { Wire.Child(tabs, "VehicleTab"), Wire.Child(tabs, "VehicleTabSelected") };
+			Wire.Button(sld.gHome[0], sld, "TouchSelect", "0");
+			Wire.Button(sld.gVehicle[0], sld, "TouchSelect", "1");
 			sld.sr = new[] { Scroll(go, "HomeList"), Scroll(go, "VehicleList") };
 			sld.gView = new[] { sld.sr[0].gameObject, sld.sr[1].gameObject };
 			sld.gView[1].SetActive(false);
@@ -422,6 +420,8 @@ namespace Example
 			s.iType = type;
 			s.iIdx = idx;
 			s.gBtn = new[] { Wire.Child(s.gameObject, "BtnBuy"), Wire.Child(s.gameObject, "BtnSelected"), Wire.Child(s.gameObject, "BtnSelect") };
+			Wire.Button(s.gBtn[0], s, "TouchUpgrade");
+			Wire.Button(s.gBtn[2], s, "TouchUpgrade");
 			s.tPrice = new[] { Wire.Add<Text>(s.gBtn[0], "Price"), Wire.Add<Text>(s.gameObject, "Price") };
 			Wire.Fill(s);
 			return s;
@@ -437,6 +437,7 @@ namespace Example
 			{
 				SldObjectShop s = Slot<SldObjectShop>(sld.sr.gameObject, "Shop" + i, DEFINE.SLIDE.SLIDE_SHOP);
 				s._type = (DEFINE.SHOP)i;
+				Wire.Button(s.gBtnAble, s, "TouchUpgrade");
 				Wire.Fill(s);
 				sld.SldObjList[i] = s;
 			}

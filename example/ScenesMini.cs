@@ -1,3 +1,4 @@
+// The host's part: the mini-game scenes Mini1-Mini4 and Pvp built in code, as their Unity scene files would.
 using DG.Tweening;
 using DG.Tweening.Core;
 using UnityEngine;
@@ -19,20 +20,13 @@ namespace Example
 			Host.RegisterScene("Pvp", BuildPvp);
 		}
 
-		static Text MiniLabel(GameObject parent, string name, string text)
-		{
-			Text t = Wire.Add<Text>(parent, name);
-			t.text = text;
-			return t;
-		}
-
 		static GameObject[] MiniGuides(GameObject parent, params string[] texts)
 		{
 			GameObject[] guides = new GameObject[texts.Length];
 			for (int i = 0; i < texts.Length; i++)
 			{
 				guides[i] = Wire.Child(parent, "Guide" + i);
-				MiniLabel(guides[i], "Label", texts[i]);
+				Wire.Label(guides[i], "Label", texts[i]);
 				guides[i].SetActive(false);
 			}
 			return guides;
@@ -153,7 +147,7 @@ namespace Example
 				p.staticPostion = PvpStart[i];
 				p.transform.localPosition = PvpStart[i];
 				p.gBody = Wire.Child(p.gameObject, "Body");
-				MiniLabel(p.gBody, "Label", "Ball " + (i + 1) + (i == 0 ? " (you)" : " (AI)") + ": in the ring");
+				Wire.Label(p.gBody, "Label", "Ball " + (i + 1) + (i == 0 ? " (you)" : " (AI)") + ": in the ring");
 				mgr._fixedDragAppliedBodies[i] = p.gBody.AddComponent<Rigidbody2D>();
 				p.imgBody = p.gBody.AddComponent<Image>();
 				p.gArrow = Wire.Child(p.gBody, "Arrow");
@@ -176,7 +170,7 @@ namespace Example
 				for (int s = 0; s < PlayerStates.Length; s++)
 				{
 					pu.gState[s] = Wire.Child(pu.gameObject, PlayerStates[s]);
-					MiniLabel(pu.gState[s], "Label", "Player " + (i + 1) + (i == 0 ? " (you): " : " (AI): ") + PlayerStateTexts[s]);
+					Wire.Label(pu.gState[s], "Label", "Player " + (i + 1) + (i == 0 ? " (you): " : " (AI): ") + PlayerStateTexts[s]);
 					pu.gState[s].SetActive(s == (int)DEFINE.PLAYER_STATE.READY || (i == 0 && s == (int)DEFINE.PLAYER_STATE.ME));
 				}
 				Wire.Fill(pu);

@@ -1,13 +1,13 @@
+// The host's part: builds scene objects and wires their fields as Unity's scene and prefab files would.
 using System;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.UI;
 
 namespace Example
 {
 	public static class Wire
 	{
-		static readonly MethodInfo addComponent = typeof(GameObject).GetMethod("AddComponent", Type.EmptyTypes);
-
 		public static GameObject Child(GameObject parent, string name)
 		{
 			GameObject go = new GameObject(name);
@@ -23,30 +23,46 @@ namespace Example
 			return Child(parent, name).AddComponent<T>();
 		}
 
-		public static GameObject[] Children(GameObject parent, string name, int count, bool active = true)
+		public static GameObject[] Named(GameObject parent, bool active, params string[] names)
 		{
-			GameObject[] list = new GameObject[count];
-			for (int i = 0; i < count; i++)
+			GameObject[] list = new GameObject[names.Length];
+			for (int i = 0; i < names.Length; i++)
 			{
-				list[i] = Child(parent, name + i);
+				list[i] = Child(parent, names[i]);
 				list[i].SetActive(active);
 			}
 			return list;
 		}
 
-		public static T[] Adds<T>(GameObject parent, string name, int count) where T : Component
+		public static GameObject[] Children(GameObject parent, string name, int count, bool active = true)
 		{
-			T[] list = new T[count];
+			string[] names = new string[count];
 			for (int i = 0; i < count; i++)
 			{
-				list[i] = Add<T>(parent, name + i);
+				names[i] = name + i;
 			}
-			return list;
+			return Named(parent, active, names);
+		}
+
+		public static Text Label(GameObject parent, string name, string text)
+		{
+			Text t = Add<Text>(parent, name);
+			t.text = text;
+			return t;
+		}
+
+		public static SceneButton Button(GameObject go, Component target, string method, string arg = null)
+		{
+			SceneButton b = go.AddComponent<SceneButton>();
+			b.target = target;
+			b.method = method;
+			b.arg = arg;
+			return b;
 		}
 
 		public static Component Add(GameObject go, Type type)
 		{
-			return (Component)addComponent.MakeGenericMethod(type).Invoke(go, null);
+			return go.AddComponent(type);
 		}
 
 		public static T Fill<T>(T c) where T : Component
@@ -77,5 +93,12 @@ namespace Example
 			}
 			return c;
 		}
+	}
+
+	public class SceneButton : Button
+	{
+		public Component target;
+		public string method;
+		public string arg;
 	}
 }

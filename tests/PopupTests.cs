@@ -213,7 +213,7 @@ namespace Dumbbell.Tests
 		[Fact]
 		public void JobPosterSharesToTwitterAndOthersAndCountsEachShare()
 		{
-			SavedGame();
+			SavedGame(() => GLOBAL.MuscleStat[0].iLevel = 2);
 			Game.Press("SlideMgr", "TouchJob");
 			Game.Wait(1);
 			Game.Press("Job0", "TouchUpgrade");

@@ -91,6 +91,20 @@ namespace Dumbbell.Tests
 		}
 
 		[Fact]
+		public void APressOnAHiddenButtonIsRefusedAndChangesNothing()
+		{
+			SavedGame(() => GLOBAL.fEnergy = 10);
+			Press("SlideMgr", "TouchMental");
+			Assert.False(On("Mental/BtnAble"));
+			Press("Mental", "TouchUpgrade");
+			Assert.Equal(1, GLOBAL.MentalStat.iLevel);
+			Assert.Equal((T_BigInteger)10, GLOBAL.fEnergy);
+			Press("SlideMgr", "TouchClose");
+			Press("SlideMgr", "TouchClose");
+			Assert.Equal(DEFINE.SLIDE.NONE, SlideMgr.Inst.curIdx);
+		}
+
+		[Fact]
 		public void MuscleLevelUpRaisesIncomeAndGrowsTheBodyEveryFiveLevels()
 		{
 			SavedGame(() => GLOBAL.fEnergy = 100000);
