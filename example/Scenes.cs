@@ -171,6 +171,7 @@ namespace Example
 			game.touchMgr = touch;
 			game.sldMgr = slideMgr;
 			game.gDron = dron;
+			Wire.Button(dron, game, "TouchDron");
 			game.muscleNames = (string[])MuscleNames.Clone();
 			game.muscleSprites = new Sprite[9];
 			for (int i = 0; i < 9; i++)
