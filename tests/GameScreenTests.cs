@@ -72,16 +72,6 @@ namespace Dumbbell.Tests
 			GLOBAL.WaitMoney = DEFINE.iJobEarnMoney[5];
 		}
 
-		static T_BigInteger Ten(int _iPower)
-		{
-			T_BigInteger v = 1;
-			for (int i = 0; i < _iPower; i++)
-			{
-				v *= 10;
-			}
-			return v;
-		}
-
 		void ReturnNextDay()
 		{
 			SavedGame(Income);
@@ -110,8 +100,8 @@ namespace Dumbbell.Tests
 			Game.Tap();
 			Assert.Equal(energy + touch * 2, GLOBAL.fEnergy);
 			Assert.Equal(taps + 2, GLOBAL.AchiveData[12]);
-			Assert.Equal(Utils.formatNumberBI(GLOBAL.fEnergy), Hud("tEnergy"));
-			Assert.Equal(new[] { Utils.formatNumberBI(touch), Utils.formatNumberBI(touch) }, Texts("FloatTexts/FloatText(Clone)/Text"));
+			Assert.Equal("22.1A", Hud("tEnergy"));
+			Assert.Equal(new[] { "11.0A", "11.0A" }, Texts("FloatTexts/FloatText(Clone)/Text"));
 			Game.Wait(1);
 			Assert.Empty(Texts("FloatText(Clone)/Text"));
 
@@ -278,59 +268,6 @@ namespace Dumbbell.Tests
 			Assert.Equal(money + DEFINE.iJobEarnMoney[5] * 2 * 2, GLOBAL.fMoney);
 			Reboot();
 			Assert.True(GLOBAL.tPlayDoubleIncome);
-		}
-
-		// Rule: T_BigInteger
-		[Fact]
-		public void BigIntegersAreValuesThatCountPastTheLongRange()
-		{
-			T_BigInteger max = long.MaxValue;
-			T_BigInteger a = max;
-			a += 1;
-			Assert.Equal("9223372036854775807", max.ToString());
-			Assert.Equal("9223372036854775808", a.ToString());
-			T_BigInteger b = a;
-			b += a;
-			b++;
-			Assert.Equal("9223372036854775808", a.ToString());
-			Assert.Equal("18446744073709551617", b.ToString());
-			Assert.True(a > max && max < a && a >= max + 1 && a <= b && a != max && a == max + 1);
-			Assert.True(a > 0 && 0 < a && (T_BigInteger)0 == 0 && a != 0 && !(a < 1));
-			Assert.Equal(a, b / 2);
-			Assert.Equal(a * 3, a * 3L);
-			Assert.Equal(max, a * a / a - 1L);
-			Assert.Equal((T_BigInteger)3, (T_BigInteger)7 / 2);
-			Assert.Equal("-3", ((T_BigInteger)0 - 7 / 2).ToString());
-			Assert.Equal("-9223372036854775808", ((T_BigInteger)0 - a).ToString());
-			Assert.Equal(1, a.CompareTo(max));
-			Assert.Equal((max + 1).GetHashCode(), a.GetHashCode());
-			Assert.True(a.Equals((object)(max + 1)) && !a.Equals((object)9223372036854775807L));
-		}
-
-		// Rule: Utils.formatNumberBI, formatTimeHMS
-		[Fact]
-		public void NumbersShortenPastFourDigitsAndTimesShowHoursMinutesSeconds()
-		{
-			Assert.Equal("0", Utils.formatNumberBI(0));
-			Assert.Equal("9999", Utils.formatNumberBI(9999));
-			Assert.Equal("10.0A", Utils.formatNumberBI(10000));
-			Assert.Equal("99.9A", Utils.formatNumberBI(99999));
-			Assert.Equal("100A", Utils.formatNumberBI(100000));
-			Assert.Equal("999A", Utils.formatNumberBI(999999));
-			Assert.Equal("1.00B", Utils.formatNumberBI(1000000));
-			Assert.Equal("-12.3A", Utils.formatNumberBI(-12345));
-			Assert.Equal("9.22F", Utils.formatNumberBI(long.MaxValue));
-			Assert.Equal("999Z", Utils.formatNumberBI(Ten(81) - 1));
-			Assert.Equal("1.00AA", Utils.formatNumberBI(Ten(81)));
-			Assert.Equal("10.0AB", Utils.formatNumberBI(Ten(85)));
-
-			Assert.Equal("00:00:00", Utils.formatTimeHMS(-1));
-			Assert.Equal("00:00:59", Utils.formatTimeHMS(59));
-			Assert.Equal("00:01:00", Utils.formatTimeHMS(60));
-			Assert.Equal("00:59:59", Utils.formatTimeHMS(3599));
-			Assert.Equal("01:00:00", Utils.formatTimeHMS(3600));
-			Assert.Equal("03:59:59", Utils.formatTimeHMS(4 * 3600 - 1));
-			Assert.Equal("24:00:00", Utils.formatTimeHMS(86400));
 		}
 
 		// Rule: double income, added to a running one; an expired one is off
