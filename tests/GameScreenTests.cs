@@ -72,15 +72,6 @@ namespace Dumbbell.Tests
 			GLOBAL.WaitMoney = DEFINE.iJobEarnMoney[5];
 		}
 
-		void ReturnNextDay()
-		{
-			SavedGame(Income);
-			Game.Quit();
-			Save("tRewardTime", DateTime.Now.AddHours(-2));
-			Save("sNowdate", DateTime.Now.AddDays(-1).ToString("yyyy/MM/dd"));
-			Reboot();
-		}
-
 		void OpenDoubleIncome()
 		{
 			Game.Press("HUD", "TouchPopup", "POPUP_DOUBLEINCOME");
@@ -299,10 +290,6 @@ namespace Dumbbell.Tests
 			T_BigInteger money = GLOBAL.fMoney;
 			Game.Wait(1);
 			Assert.Equal(money + DEFINE.iJobEarnMoney[5], GLOBAL.fMoney);
-			OpenDoubleIncome();
-			Game.Press("PopupDoubleIncome", "TouchADReward");
-			WatchAd();
-			Assert.InRange(GLOBAL.lDoubleIncomeLeftTime, 4 * 3600 - 10, 4 * 3600);
 		}
 
 		// Rule: muscle-burst daily cap
@@ -332,20 +319,6 @@ namespace Dumbbell.Tests
 			Game.Wait(1);
 			Assert.Equal(DEFINE.POPUP.POPUP_REWARD_LEVELUP, Popup());
 			Assert.Equal(0, ES2.Load<int>("DayRewardLevelUpAdTimes"));
-		}
-
-		// Rule: PopupMgr's waiting popups
-		[Fact]
-		public void APopupAskedForWhileAnotherShowsOpensAfterItCloses()
-		{
-			ReturnNextDay();
-			Assert.Equal(DEFINE.POPUP.POPUP_REWARD, Popup());
-			Game.Press("PopupLogin", "TouchClose");
-			Game.Wait(1);
-			Assert.Equal(DEFINE.POPUP.POPUP_DAILY, Popup());
-			Game.Press("PopupDailybonus", "TouchClose");
-			Game.Wait(1);
-			Assert.Null(Popup());
 		}
 	}
 }

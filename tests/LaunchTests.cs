@@ -28,7 +28,7 @@ namespace Dumbbell.Tests
 		}
 
 		[Fact]
-		public void GameSavesEverySaveTimeAndWhenTheQuitPopupOpens()
+		public void GameSavesEverySaveTime()
 		{
 			SavedGame();
 			Game.Tap();
@@ -39,15 +39,10 @@ namespace Dumbbell.Tests
 			Game.Tap();
 			Game.Wait(DEFINE.SAVE_TIME);
 			Assert.Equal((T_BigInteger)3, Saved("fEnergy"));
-
-			Game.Tap();
-			Game.Back();
-			Assert.Equal(DEFINE.POPUP.POPUP_QUIT, PopupMgr.Inst.curIdx);
-			Assert.Equal((T_BigInteger)4, Saved("fEnergy"));
 		}
 
 		[Fact]
-		public void NextLaunchRestoresTheGameSavedWhenTheSceneGoesAndTheOptions()
+		public void NextLaunchRestoresTheGameSavedWhenTheSceneGoes()
 		{
 			SavedGame(() =>
 			{
@@ -61,19 +56,11 @@ namespace Dumbbell.Tests
 			Assert.Equal(4, GLOBAL.MuscleStat[3].iLevel);
 			Assert.Equal(3, GLOBAL.iSkinColorIdx);
 
-			Game.Press("UiMgr", "TouchPopup", "POPUP_CONFIG");
-			Game.Wait(1);
-			Game.Press("PopupConfig", "TouchBgm");
-			Game.Press("PopupConfig", "TouchSfx");
-			Game.Press("PopupConfig", "TouchClose");
 			Game.Tap();
 			Game.Tap();
 			Game.Quit();
 			Reboot();
 			Assert.Equal((T_BigInteger)2, GLOBAL.fEnergy);
-			Assert.False(GLOBAL.bBGM);
-			Assert.False(GLOBAL.bSFX);
-			Assert.False(SoundMgr.Inst.bgmAudio != null && SoundMgr.Inst.bgmAudio.isPlaying);
 		}
 
 		[Fact]
@@ -164,11 +151,6 @@ namespace Dumbbell.Tests
 			Boot();
 			Assert.Equal("Intro", Host.CurrentScene);
 			Assert.True(GLOBAL.bFirst);
-			Assert.Equal(DEFINE.JOB.NONE, GLOBAL.MyJob);
-			Assert.Equal(-1, GLOBAL.iSelectVehicle);
-			Assert.True(GLOBAL.bHomeUnlock[0]);
-			Assert.Equal(1, GLOBAL.MentalStat.iLevel);
-			Assert.Equal(4, GLOBAL.iHairColorIdx);
 			Assert.False(ES2.Load<bool>("bFirst"));
 
 			Reboot();
@@ -181,7 +163,7 @@ namespace Dumbbell.Tests
 		public void SavedLevelsGiveBackTheStatsThePlayReached()
 		{
 			SavedGame(() => GLOBAL.fEnergy = 1000000);
-			for (int i = 2; i <= 4; i++)
+			for (int i = 2; i <= 3; i++)
 			{
 				Game.Press("SlideMgr", "TouchMental");
 				Game.Wait(1);

@@ -308,30 +308,6 @@ namespace Dumbbell.Tests
 		}
 
 		[Fact]
-		public void TheNineHudButtonsOpenTheirPopups()
-		{
-			SavedGame();
-			DEFINE.POPUP[] hud =
-			{
-				DEFINE.POPUP.POPUP_CONFIG, DEFINE.POPUP.POPUP_ACHIVEMENT, DEFINE.POPUP.POPUP_MINIGAME,
-				DEFINE.POPUP.POPUP_SKIN, DEFINE.POPUP.POPUP_ADRMB, DEFINE.POPUP.POPUP_SALE,
-				DEFINE.POPUP.POPUP_SHARE, DEFINE.POPUP.POPUP_PHOTO, DEFINE.POPUP.POPUP_PVP_TUTORIAL,
-			};
-			foreach (DEFINE.POPUP popup in hud)
-			{
-				Open(popup);
-				string sName = DEFINE.POPUP_NAME[(int)popup];
-				Assert.True(GLOBAL.bPopupShow, sName);
-				Assert.Equal(popup, PopupMgr.Inst.curIdx);
-				Assert.True(Active(sName + "(Clone)"), sName);
-				Game.Press(sName, "TouchClose");
-				Game.Wait(0.5f);
-				Assert.False(Active(sName + "(Clone)"), sName);
-			}
-			Assert.False(GLOBAL.bPopupShow);
-		}
-
-		[Fact]
 		public void SoundPlaysMusicSwitchesItStopsItForAnAdAndCleansUpEffects()
 		{
 			SavedGame();

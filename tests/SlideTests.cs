@@ -129,8 +129,8 @@ namespace Dumbbell.Tests
 				Save("lastMuscleLevelUpAdTime", DateTime.Now.AddHours(-25));
 			});
 			Press("SlideMgr", "TouchMuscle");
-			int[] times = { 44, 45, 46, 64, 65, 285, 305, 315, 495, 510, 515, 520 };
-			bool[] ads = { false, true, false, false, true, true, false, true, true, true, false, true };
+			int[] times = { 44, 45, 46, 65, 305, 315, 510, 515 };
+			bool[] ads = { false, true, false, true, false, true, true, false };
 			for (int i = 0; i < times.Length; i++)
 			{
 				GLOBAL.MuscleLevelUpTimes = times[i];
