@@ -57,7 +57,7 @@ namespace Dumbbell.Tests
 		{
 			WaitFor(() => GLOBAL.bPopupShow && PopupMgr.Inst.curIdx == DEFINE.POPUP.POPUP_MINI_REWARD, 40);
 			Game.Wait(0.5f);
-			Assert.Equal(_score ?? GLOBAL.miniScore.ToString(), Txt("PopupMiniResult(Clone)/tScore"));
+			Assert.Equal(_score, Txt("PopupMiniResult(Clone)/tScore"));
 			Assert.Equal(_jewel, Txt("PopupMiniResult(Clone)/tJewel"));
 		}
 
@@ -130,19 +130,20 @@ namespace Dumbbell.Tests
 			Assert.False(GLOBAL.bPlayMini[2]);
 		}
 
-		[Fact]
-		public void PunchMachineScoresAndAnAdGivesSixTimesTheJewels()
+		[Theory]
+		[InlineData(0.5f, "21")]
+		[InlineData(0.9f, "24")]
+		public void PunchMachineScoresTheStoppedGaugeAndAnAdGivesSixTimesTheJewels(float _fGaugeSeconds, string _sScore)
 		{
 			SavedGame(Trained);
 			StartMini(0, DEFINE.POPUP.POPUP_MINI_TUTORIAL);
 			Game.Tap();
-			Game.Wait(0.5f);
+			Game.Wait(_fGaugeSeconds);
 			Game.Tap();
 			Game.Wait(0.2f);
 			Game.Tap();
-			ResultShown(null, "10");
-			Assert.Equal(GLOBAL.miniScore.ToString(), Txt("Mini01/tScore"));
-			Assert.True(GLOBAL.miniScore > 0);
+			ResultShown(_sScore, "10");
+			Assert.Equal(_sScore, Txt("Mini01/tScore"));
 
 			Game.Press("PopupMiniResult", "TouchRewardAd");
 			WatchAd();
@@ -170,18 +171,20 @@ namespace Dumbbell.Tests
 			TakeReward(1, 10);
 		}
 
-		[Fact]
-		public void FootballKickScoresTheDistanceAndAFailedAdKeepsTheJewels()
+		[Theory]
+		[InlineData(true, "24")]
+		[InlineData(false, "22")]
+		public void FootballKickScoresTheDistanceByTheArrowAndAFailedAdKeepsTheJewels(bool _bHigh, string _sScore)
 		{
 			SavedGame();
 			StartMini(2, DEFINE.POPUP.POPUP_MINI_TUTORIAL02);
 			Game.Tap();
-			Game.Wait(0.5f);
+			Transform arrow = Obj("Scene0/Arrow").transform;
+			WaitFor(() => _bHigh ? arrow.rotation.z > 0.8f : arrow.rotation.z < 0.2f, 3);
 			Game.Tap();
 			WaitFor(() => Obj("Mini03/Scene1") != null, 2);
-			ResultShown(null, "10");
-			Assert.Equal(GLOBAL.miniScore + " m", Txt("Mini03/tScore"));
-			Assert.True(GLOBAL.miniScore > 0);
+			ResultShown(_sScore, "10");
+			Assert.Equal(_sScore + " m", Txt("Mini03/tScore"));
 
 			Game.Press("PopupMiniResult", "TouchRewardAd");
 			Game.Press("AdsMgr", "HandleShowResult", "1");
@@ -191,22 +194,22 @@ namespace Dumbbell.Tests
 		}
 
 		[Fact]
-		public void ArcheryScoresTheShotNearTheCentre()
+		public void ArcheryScoresAShotWideOfTheCentreZeroAndPaysTenJewels()
 		{
 			SavedGame(() =>
 			{
-				GLOBAL.MentalStat.iLevel = 200;
+				GLOBAL.MentalStat.iLevel = 100;
 				for (int i = 0; i < 4; i++)
 				{
 					GLOBAL.skills[i].iLevel = 1;
 				}
 			});
 			StartMini(3, DEFINE.POPUP.POPUP_MINI_TUTORIAL03);
-			Game.Swipe(360, 640, 360, 640);
-			ResultShown("10", "100");
-			Assert.Equal("10", Txt("Mini04/tScore"));
+			Game.Swipe(360, 640, 460, 740);
+			ResultShown("0", "10");
+			Assert.Equal("0", Txt("Mini04/tScore"));
 			Assert.NotNull(Obj("Mini04/Target"));
-			TakeReward(3, 100);
+			TakeReward(3, 10);
 		}
 
 		[Fact]

@@ -140,11 +140,15 @@ namespace Dumbbell.Tests
 			Press("Muscle0", "TouchUpgrade");
 			Assert.Equal(DEFINE.AD.AD_FORCELEVELUP, AdsMgr.Inst.iType);
 			Assert.Equal(1, GLOBAL.DayMuscleLevelUpAdTimes);
+			Assert.False(Prj.UI.UiMgr.Inst.gMuscleADLevelUpTips.activeSelf);
 			T_BigInteger energy = GLOBAL.fEnergy;
 			WatchAd();
+			Assert.True(Prj.UI.UiMgr.Inst.gMuscleADLevelUpTips.activeSelf);
 			Assert.Equal(3, GLOBAL.MuscleStat[0].iLevel);
 			Assert.Equal(energy + 5000, GLOBAL.fEnergy);
 			Assert.Equal(46, GLOBAL.MuscleLevelUpTimes);
+			Game.Wait(1.5f);
+			Assert.False(Prj.UI.UiMgr.Inst.gMuscleADLevelUpTips.activeSelf);
 			GLOBAL.DayMuscleLevelUpAdTimes = 8;
 			GLOBAL.MuscleLevelUpTimes = 64;
 			T_BigInteger adsShown = GLOBAL.AchiveData[5];
@@ -329,15 +333,16 @@ namespace Dumbbell.Tests
 				Game.Tap();
 			}
 			Assert.Equal("Mental training (1/2)", Guide());
-			(string, string, string)[] steps =
+			Assert.Equal(2, GLOBAL.tutoIdx);
+			(string, string, string, int)[] steps =
 			{
-				("SlideMgr", "TouchMental", "Mental training (2/2)"), ("Mental", "TouchUpgrade", "Meditation (1/1)"),
-				("MeditationSkill", "InvokeSkill", null), ("", "", "Muscles (1/2)"), ("SlideMgr", "TouchMuscle", "Muscles (2/2)"),
-				("Muscle0", "TouchUpgrade", "Job (1/2)"), ("SlideMgr", "TouchJob", "Job (2/2)"), ("Job0", "TouchUpgrade", null),
-				("PopupJobunlock", "TouchClose", null), ("", "", "Home (1/2)"), ("SlideMgr", "TouchHome", "Home (2/2)"),
-				("Home1", "TouchUpgrade", "Shop (1/1)"), ("SlideMgr", "TouchShop", null),
+				("SlideMgr", "TouchMental", "Mental training (2/2)", 3), ("Mental", "TouchUpgrade", "Meditation (1/1)", 4),
+				("MeditationSkill", "InvokeSkill", null, 5), ("", "", "Muscles (1/2)", 5), ("SlideMgr", "TouchMuscle", "Muscles (2/2)", 6),
+				("Muscle0", "TouchUpgrade", "Job (1/2)", 7), ("SlideMgr", "TouchJob", "Job (2/2)", 8), ("Job0", "TouchUpgrade", null, 9),
+				("PopupJobunlock", "TouchClose", null, 9), ("", "", "Home (1/2)", 9), ("SlideMgr", "TouchHome", "Home (2/2)", 10),
+				("Home1", "TouchUpgrade", "Shop (1/1)", 11), ("SlideMgr", "TouchShop", null, 12),
 			};
-			foreach ((string obj, string method, string guide) in steps)
+			foreach ((string obj, string method, string guide, int idx) in steps)
 			{
 				if (obj == "")
 				{
@@ -354,6 +359,8 @@ namespace Dumbbell.Tests
 					Game.Wait(0.5f);
 				}
 				Assert.Equal(guide, Guide());
+				Assert.Equal(idx, GLOBAL.tutoIdx);
+				Assert.Equal(idx, GLOBAL.bTutoProcess.Count(b => b));
 			}
 			Assert.True(GLOBAL.bTutoCompleted);
 			Reboot();
