@@ -282,6 +282,9 @@ namespace Dumbbell.Tests
 				Assert.InRange(GLOBAL.lDoubleIncomeLeftTime, (6 + 4 * i) * 3600 - 10, (6 + 4 * i) * 3600);
 			}
 			Assert.False(Find("Canvas/PopupMgr/Popups/PopupDoubleIncome(Clone)/btnTouch").GetComponent<Button>().interactable);
+			Game.Press("PopupDoubleIncome", "TouchADReward");
+			WatchAd();
+			Assert.InRange(GLOBAL.lDoubleIncomeLeftTime, 22 * 3600 - 20, 22 * 3600);
 
 			Game.Quit();
 			Save("tDoubleIncomeTime", DateTime.Now.AddHours(-1));
