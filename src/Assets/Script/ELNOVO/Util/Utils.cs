@@ -164,12 +164,6 @@ namespace ELNOVO.util
         private static GameObject Load(GameObject _parent, string _path)
         {
             GameObject prefab = Resources.Load(_path) as GameObject;
-            if (prefab == null)
-            {
-                Debug.LogError("Prefab not found : " + _path);
-                return null;
-            }
-
             GameObject go = Object.Instantiate(prefab) as GameObject;
             Vector3 localPos = go.transform.localPosition;
             Vector3 localScale = go.transform.localScale;

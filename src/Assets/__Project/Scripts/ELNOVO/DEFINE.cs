@@ -1061,29 +1061,13 @@ namespace ELNOVO.Global
 
 		public enum ACHIVE
 		{
-			MENTAL_TRAINER = 0,
-			JOB_HUNTER = 1,
-			HOME_OWNER = 2,
-			VEHICLE_OWNER = 3,
-			SHARER = 4,
-			AD_WATCHER = 5,
-			SKILL_CHANGER = 6,
-			MUSCLE_COLLECTOR = 7,
-			ENERGY_PRODUCER = 8,
-			ENERGY_COLLECTOR = 9,
-			MONEY_MAKER = 10,
-			MONEY_COLLECTOR = 11,
-			TOUCH_MASTER = 12
+			SKILL_CHANGER = 6
 		}
 
 		public enum HELTP_ACHIVE
 		{
-			ACHIVE_MENTAL = 0,
-			ACHIVE_JOB = 1,
 			ACHIVE_HOME = 2,
-			ACHIVE_VEHICLE = 3,
-			ACHIVE_SHARE = 4,
-			ACHIVE_AD = 5
+			ACHIVE_VEHICLE = 3
 		}
 
 		public static T_BigInteger[][] ACHIVEMENT_AMOUNT =
@@ -1128,18 +1112,7 @@ namespace ELNOVO.Global
 
 		public enum TUTORIAL
 		{
-			INTRO0 = 0,
-			INTRO1 = 1,
-			MENTAL_OPEN = 2,
-			MENTAL_LEVELUP = 3,
-			MEDITATION = 4,
-			MUSCLE_OPEN = 5,
-			MUSCLE_LEVELUP = 6,
-			JOB_OPEN = 7,
-			JOB_SELECT = 8,
-			HOME_OPEN = 9,
-			HOME_BUY = 10,
-			SHOP_OPEN = 11
+			MEDITATION = 4
 		}
 
 		public static int TUTO_MAX = 6;

@@ -1,10 +1,9 @@
-using System;
 using System.Numerics;
 
 /// <summary>
 /// 크기 제한이 없는 정수.
 /// </summary>
-public struct T_BigInteger : IComparable<T_BigInteger>, IEquatable<T_BigInteger>
+public struct T_BigInteger
 {
 	private BigInteger value;
 
@@ -37,24 +36,9 @@ public struct T_BigInteger : IComparable<T_BigInteger>, IEquatable<T_BigInteger>
 		return new T_BigInteger(_a.value + _b);
 	}
 
-	public static T_BigInteger operator +(T_BigInteger _a, long _b)
-	{
-		return new T_BigInteger(_a.value + _b);
-	}
-
 	public static T_BigInteger operator -(T_BigInteger _a, T_BigInteger _b)
 	{
 		return new T_BigInteger(_a.value - _b.value);
-	}
-
-	public static T_BigInteger operator -(T_BigInteger _a, int _b)
-	{
-		return new T_BigInteger(_a.value - _b);
-	}
-
-	public static T_BigInteger operator -(T_BigInteger _a, long _b)
-	{
-		return new T_BigInteger(_a.value - _b);
 	}
 
 	public static T_BigInteger operator *(T_BigInteger _a, T_BigInteger _b)
@@ -67,22 +51,12 @@ public struct T_BigInteger : IComparable<T_BigInteger>, IEquatable<T_BigInteger>
 		return new T_BigInteger(_a.value * _b);
 	}
 
-	public static T_BigInteger operator *(T_BigInteger _a, long _b)
-	{
-		return new T_BigInteger(_a.value * _b);
-	}
-
 	public static T_BigInteger operator /(T_BigInteger _a, T_BigInteger _b)
 	{
 		return new T_BigInteger(_a.value / _b.value);
 	}
 
 	public static T_BigInteger operator /(T_BigInteger _a, int _b)
-	{
-		return new T_BigInteger(_a.value / _b);
-	}
-
-	public static T_BigInteger operator /(T_BigInteger _a, long _b)
 	{
 		return new T_BigInteger(_a.value / _b);
 	}
@@ -144,31 +118,11 @@ public struct T_BigInteger : IComparable<T_BigInteger>, IEquatable<T_BigInteger>
 		return _a.value > _b;
 	}
 
-	public static bool operator <=(T_BigInteger _a, int _b)
-	{
-		return _a.value <= _b;
-	}
-
-	public static bool operator >=(T_BigInteger _a, int _b)
-	{
-		return _a.value >= _b;
-	}
-
-	public int CompareTo(T_BigInteger _other)
-	{
-		return value.CompareTo(_other.value);
-	}
-
-	public bool Equals(T_BigInteger _other)
-	{
-		return value.Equals(_other.value);
-	}
-
 	public override bool Equals(object _obj)
 	{
 		if (_obj is T_BigInteger)
 		{
-			return Equals((T_BigInteger)_obj);
+			return value.Equals(((T_BigInteger)_obj).value);
 		}
 		return false;
 	}
