@@ -85,14 +85,7 @@ namespace UnityEngine.Analytics
 {
 	public enum AnalyticsResult
 	{
-		Ok,
-		NotInitialized,
-		AnalyticsDisabled,
-		TooManyItems,
-		SizeLimitReached,
-		TooManyRequests,
-		InvalidData,
-		UnsupportedPlatform
+		Ok
 	}
 
 	public static class Analytics
