@@ -3,7 +3,7 @@ using ES2Internal;
 
 public class ES2
 {
-	public static void Save<T>(T param, string identifier) => ES2File.Set(identifier, ES2Format.Write(param, typeof(T)));
+	public static void Save<T>(T param, string identifier) => ES2File.Set(identifier, ES2Format.Write(param));
 
 	public static T Load<T>(string identifier) => (T)ES2Format.Read(ES2File.Get(identifier), typeof(T));
 
