@@ -86,7 +86,6 @@ namespace UnityEngine
 		internal static readonly List<Action> hooks = new List<Action>();
 		internal static readonly HashSet<KeyCode> pendingKeys = new HashSet<KeyCode>();
 		internal static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
-		static readonly List<KeyValuePair<Object, float>> timedDestroys = new List<KeyValuePair<Object, float>>();
 		static readonly List<Transform> pendingDetach = new List<Transform>();
 		static readonly List<Component> deferredComponents = new List<Component>();
 		internal static int prefabDepth;
@@ -108,7 +107,6 @@ namespace UnityEngine
 			placeholders.Clear();
 			pendingKeys.Clear();
 			keysDown.Clear();
-			timedDestroys.Clear();
 			pendingDetach.Clear();
 			deferredComponents.Clear();
 			prefabDepth = 0;
@@ -347,8 +345,6 @@ namespace UnityEngine
 			else obj.destroyed = true;
 		}
 
-		internal static void DestroyLater(Object obj, float t) => timedDestroys.Add(new KeyValuePair<Object, float>(obj, Time.time + t));
-
 		internal static List<GameObject> Roots(bool all)
 		{
 			var list = new List<GameObject>();
@@ -574,12 +570,6 @@ namespace UnityEngine
 			{
 				MethodInfo m = MessagesOf(mb).lateUpdate;
 				if (m != null && Live(mb)) Call(mb, m);
-			}
-			foreach (var pair in timedDestroys.ToArray())
-			{
-				if (Time.time < pair.Value) continue;
-				timedDestroys.Remove(pair);
-				Destroy(pair.Key);
 			}
 			RunCoroutines(true);
 			keysDown.Clear();

@@ -46,15 +46,7 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj) => Engine.Destroy(obj);
 
-		public static void Destroy(Object obj, float t)
-		{
-			if (t <= 0f) Engine.Destroy(obj);
-			else Engine.DestroyLater(obj, t);
-		}
-
 		public static void DestroyObject(Object obj) => Destroy(obj);
-
-		public static void DestroyObject(Object obj, float t) => Destroy(obj, t);
 
 		public static void DontDestroyOnLoad(Object target)
 		{
@@ -68,25 +60,11 @@ namespace UnityEngine
 			go.dontDestroy = true;
 		}
 
-		public static Object Instantiate(Object original) => Cloner.Clone(original, null, false, null, null);
+		public static Object Instantiate(Object original) => Cloner.Clone(original, null, null);
 
-		public static Object Instantiate(Object original, Transform parent) => Cloner.Clone(original, parent, false, null, null);
+		public static T Instantiate<T>(T original) where T : Object => (T)Cloner.Clone(original, null, null);
 
-		public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace) => Cloner.Clone(original, parent, instantiateInWorldSpace, null, null);
-
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Cloner.Clone(original, null, false, position, rotation);
-
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) => Cloner.Clone(original, parent, false, position, rotation);
-
-		public static T Instantiate<T>(T original) where T : Object => (T)Cloner.Clone(original, null, false, null, null);
-
-		public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Cloner.Clone(original, parent, false, null, null);
-
-		public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object => (T)Cloner.Clone(original, parent, worldPositionStays, null, null);
-
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Cloner.Clone(original, null, false, position, rotation);
-
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object => (T)Cloner.Clone(original, parent, false, position, rotation);
+		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Cloner.Clone(original, position, rotation);
 
 		internal Object ShallowCopy()
 		{
@@ -108,7 +86,7 @@ namespace UnityEngine
 
 		static readonly Dictionary<Type, FieldInfo[]> fieldCache = new Dictionary<Type, FieldInfo[]>();
 
-		internal static Object Clone(Object original, Transform parent, bool worldSpace, Vector3? position, Quaternion? rotation)
+		internal static Object Clone(Object original, Vector3? position, Quaternion? rotation)
 		{
 			if (Object.IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
 			GameObject source = original as GameObject ?? (original as Component)?.gameObject;
@@ -129,24 +107,8 @@ namespace UnityEngine
 				CopyFields(pair.Key, pair.Value, map);
 
 			Transform rt = root.transform;
-			Vector3 worldPos = source.transform.position;
-			Quaternion worldRot = source.transform.rotation;
-			if (parent != null)
-			{
-				rt.Attach(parent);
-				if (worldSpace)
-				{
-					rt.position = worldPos;
-					rt.rotation = worldRot;
-				}
-			}
-			else
-			{
-				rt.localPosition = worldPos;
-				rt.localRotation = worldRot;
-			}
-			if (position.HasValue) rt.position = position.Value;
-			if (rotation.HasValue) rt.rotation = rotation.Value;
+			rt.localPosition = position ?? source.transform.position;
+			rt.localRotation = rotation ?? source.transform.rotation;
 
 			Engine.Register(created);
 			if (original is Component c) return (Object)map[c];
