@@ -151,7 +151,6 @@ namespace UnityEngine
 		{
 			internal MethodInfo update;
 			internal MethodInfo fixedUpdate;
-			internal MethodInfo lateUpdate;
 		}
 
 		static readonly Dictionary<Type, Messages> tables = new Dictionary<Type, Messages>();
@@ -162,7 +161,7 @@ namespace UnityEngine
 			Type t = mb.GetType();
 			if (!tables.TryGetValue(t, out Messages m))
 			{
-				m = new Messages { update = FindMessage(t, "Update"), fixedUpdate = FindMessage(t, "FixedUpdate"), lateUpdate = FindMessage(t, "LateUpdate") };
+				m = new Messages { update = FindMessage(t, "Update"), fixedUpdate = FindMessage(t, "FixedUpdate") };
 				tables[t] = m;
 			}
 			mb.messages = m;
@@ -441,7 +440,6 @@ namespace UnityEngine
 				return null;
 			}
 			var co = new Coroutine { owner = owner, routine = routine, methodName = methodName };
-			co.stack.Push(routine);
 			coroutines.Add(co);
 			Step(co);
 			return co;
@@ -455,43 +453,28 @@ namespace UnityEngine
 
 		static void Step(Coroutine co)
 		{
-			while (!co.done)
+			bool more;
+			try
 			{
-				IEnumerator top = co.stack.Peek();
-				bool more;
-				try
-				{
-					more = top.MoveNext();
-				}
-				catch (Exception e)
-				{
-					co.done = true;
-					Report(e);
-					return;
-				}
-				if (co.done) return;
-				if (!more)
-				{
-					co.stack.Pop();
-					if (co.stack.Count == 0)
-					{
-						co.done = true;
-						return;
-					}
-					continue;
-				}
-				object y = top.Current;
-				if (y is IEnumerator nested && !(y is Coroutine))
-				{
-					co.stack.Push(nested);
-					continue;
-				}
-				co.wait = y;
-				co.yieldFrame = Time.frameCount;
-				co.yieldedAtEnd = inEndOfFrame;
-				if (y is WaitForSeconds w) co.resumeTime = Time.time + w.seconds;
+				more = co.routine.MoveNext();
+			}
+			catch (Exception e)
+			{
+				co.done = true;
+				Report(e);
 				return;
 			}
+			if (co.done) return;
+			if (!more)
+			{
+				co.done = true;
+				return;
+			}
+			object y = co.routine.Current;
+			co.wait = y;
+			co.yieldFrame = Time.frameCount;
+			co.yieldedAtEnd = inEndOfFrame;
+			if (y is WaitForSeconds w) co.resumeTime = Time.time + w.seconds;
 		}
 
 		static bool Ready(Coroutine co, bool endOfFrame)
@@ -499,13 +482,7 @@ namespace UnityEngine
 			if (co.wait is WaitForEndOfFrame)
 				return endOfFrame && !(co.yieldFrame == Time.frameCount && co.yieldedAtEnd);
 			if (endOfFrame || co.yieldFrame >= Time.frameCount) return false;
-			switch (co.wait)
-			{
-				case WaitForSeconds _: return Time.time >= co.resumeTime;
-				case Coroutine c: return c.done;
-				case AsyncOperation op: return op.isDone;
-				default: return true;
-			}
+			return !(co.wait is WaitForSeconds) || Time.time >= co.resumeTime;
 		}
 
 		static void RunCoroutines(bool endOfFrame)
@@ -565,11 +542,6 @@ namespace UnityEngine
 				{
 					Report(e);
 				}
-			}
-			foreach (MonoBehaviour mb in behaviours.ToArray())
-			{
-				MethodInfo m = MessagesOf(mb).lateUpdate;
-				if (m != null && Live(mb)) Call(mb, m);
 			}
 			RunCoroutines(true);
 			keysDown.Clear();

@@ -1,7 +1,6 @@
 // Stand-in for Unity's engine (UnityEngine): MonoBehaviour, coroutines and the yield instructions.
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using System.Reflection;
 
 namespace UnityEngine
@@ -13,20 +12,18 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine, null);
 
-		public Coroutine StartCoroutine(string methodName) => StartCoroutine(methodName, null);
-
-		public Coroutine StartCoroutine(string methodName, object value)
+		public Coroutine StartCoroutine(string methodName)
 		{
 			MethodInfo m = null;
-			int want = value == null ? 0 : 1;
 			for (Type t = GetType(); t != null && m == null; t = t.BaseType)
 			{
 				foreach (MethodInfo mi in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (mi.Name != methodName || !typeof(IEnumerator).IsAssignableFrom(mi.ReturnType)) continue;
-					int n = mi.GetParameters().Length;
-					if (n == want || (n == 1 && m == null)) m = mi;
-					if (n == want) break;
+					if (mi.Name == methodName && mi.GetParameters().Length == 0 && typeof(IEnumerator).IsAssignableFrom(mi.ReturnType))
+					{
+						m = mi;
+						break;
+					}
 				}
 			}
 			if (m == null)
@@ -34,11 +31,10 @@ namespace UnityEngine
 				Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
 				return null;
 			}
-			object[] args = m.GetParameters().Length == 0 ? null : new[] { value };
 			IEnumerator routine;
 			try
 			{
-				routine = (IEnumerator)m.Invoke(this, args);
+				routine = (IEnumerator)m.Invoke(this, null);
 			}
 			catch (TargetInvocationException e)
 			{
@@ -60,7 +56,6 @@ namespace UnityEngine
 		internal MonoBehaviour owner;
 		internal IEnumerator routine;
 		internal string methodName;
-		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		internal object wait;
 		internal float resumeTime;
 		internal int yieldFrame;
