@@ -581,11 +581,7 @@ namespace UnityEngine
 		internal static Object Load(string path, Type type)
 		{
 			if (path == null) return null;
-			if (resources.TryGetValue(path, out Object found) && !Object.IsNull(found))
-			{
-				if (type == null || type.IsInstanceOfType(found)) return found;
-				if (found is GameObject g && typeof(Component).IsAssignableFrom(type)) return g.GetComponent(type);
-			}
+			if (resources.TryGetValue(path, out Object found) && !Object.IsNull(found) && (type == null || type.IsInstanceOfType(found))) return found;
 			return Placeholder(path, type);
 		}
 
@@ -605,12 +601,6 @@ namespace UnityEngine
 			{
 				prefabDepth++;
 				try { made = new GameObject(name); }
-				finally { prefabDepth--; }
-			}
-			else if (typeof(Component).IsAssignableFrom(type))
-			{
-				prefabDepth++;
-				try { made = new GameObject(name).AddComponent(type); }
 				finally { prefabDepth--; }
 			}
 			else if (type == typeof(Sprite)) made = Sprite.Create(new Texture2D(4, 4), new Rect(0, 0, 4, 4), new Vector2(0.5f, 0.5f), 100f);

@@ -73,8 +73,8 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int width { get; set; } = 720;
-		public static int height { get; set; } = 1280;
+		public static int width { get; } = 720;
+		public static int height { get; } = 1280;
 	}
 
 	public static class Resources
@@ -82,8 +82,6 @@ namespace UnityEngine
 		public static Object Load(string path) => Engine.Load(path, null);
 
 		public static T Load<T>(string path) where T : Object => Engine.Load(path, typeof(T)) as T;
-
-		public static Object Load(string path, Type systemTypeInstance) => Engine.Load(path, systemTypeInstance);
 	}
 
 	public class AsyncOperation : YieldInstruction
