@@ -1,6 +1,5 @@
 // Stand-in for Unity's engine (UnityEngine): GameObject, Component, Behaviour, Transform and RectTransform.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -27,8 +26,6 @@ namespace UnityEngine
 			transformValue.gameObjectValue = this;
 			this.components.Add(transformValue);
 		}
-
-		public GameObject gameObject => this;
 
 		public Transform transform => transformValue;
 
@@ -79,13 +76,6 @@ namespace UnityEngine
 			return default;
 		}
 
-		public Component GetComponent(Type type)
-		{
-			foreach (Component c in components)
-				if (!c.destroyed && type.IsInstanceOfType(c)) return c;
-			return null;
-		}
-
 		internal T[] GetComponents<T>()
 		{
 			var list = new List<T>();
@@ -94,11 +84,9 @@ namespace UnityEngine
 			return list.ToArray();
 		}
 
-		public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
-
-		public T GetComponentInChildren<T>(bool includeInactive)
+		public T GetComponentInChildren<T>()
 		{
-			foreach (GameObject go in Walk(includeInactive))
+			foreach (GameObject go in Walk())
 			{
 				T t = go.GetComponent<T>();
 				if (t != null) return t;
@@ -106,36 +94,15 @@ namespace UnityEngine
 			return default;
 		}
 
-		public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
-
-		public T[] GetComponentsInChildren<T>(bool includeInactive)
+		public T[] GetComponentsInChildren<T>()
 		{
 			var list = new List<T>();
-			foreach (GameObject go in Walk(includeInactive))
+			foreach (GameObject go in Walk())
 				list.AddRange(go.GetComponents<T>());
 			return list.ToArray();
 		}
 
-		internal IEnumerable<GameObject> Walk(bool includeInactive)
-		{
-			if (destroyed) yield break;
-			if (!includeInactive && !activeInHierarchy) yield break;
-			var stack = new Stack<GameObject>();
-			stack.Push(this);
-			while (stack.Count > 0)
-			{
-				GameObject go = stack.Pop();
-				yield return go;
-				List<Transform> kids = go.transformValue.children;
-				for (int i = kids.Count - 1; i >= 0; i--)
-				{
-					GameObject k = kids[i].gameObject;
-					if (k.destroyed) continue;
-					if (!includeInactive && !k.activeSelfValue) continue;
-					stack.Push(k);
-				}
-			}
-		}
+		List<GameObject> Walk() => activeInHierarchy ? Engine.Tree(this, true) : new List<GameObject>();
 
 		public static GameObject FindWithTag(string tag)
 		{
@@ -161,23 +128,7 @@ namespace UnityEngine
 			set { if (gameObjectValue != null) gameObjectValue.name = value; }
 		}
 
-		public string tag
-		{
-			get => gameObjectValue.tag;
-			set => gameObjectValue.tag = value;
-		}
-
 		public T GetComponent<T>() => gameObjectValue.GetComponent<T>();
-
-		public Component GetComponent(Type type) => gameObjectValue.GetComponent(type);
-
-		public T GetComponentInChildren<T>() => gameObjectValue.GetComponentInChildren<T>(false);
-
-		public T GetComponentInChildren<T>(bool includeInactive) => gameObjectValue.GetComponentInChildren<T>(includeInactive);
-
-		public T[] GetComponentsInChildren<T>() => gameObjectValue.GetComponentsInChildren<T>(false);
-
-		public T[] GetComponentsInChildren<T>(bool includeInactive) => gameObjectValue.GetComponentsInChildren<T>(includeInactive);
 	}
 
 	public class Behaviour : Component
@@ -199,7 +150,7 @@ namespace UnityEngine
 		public bool isActiveAndEnabled => enabledValue && !destroyed && gameObjectValue != null && gameObjectValue.activeInHierarchy;
 	}
 
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		[NonSerialized] internal Transform parentValue;
 		[NonSerialized] internal readonly List<Transform> children = new List<Transform>();
@@ -310,8 +261,6 @@ namespace UnityEngine
 			}
 			return cur;
 		}
-
-		public IEnumerator GetEnumerator() => children.ToArray().GetEnumerator();
 	}
 
 	public sealed class RectTransform : Transform

@@ -255,7 +255,7 @@ namespace UnityEngine
 			}
 		}
 
-		static List<GameObject> ActiveTree(GameObject root)
+		internal static List<GameObject> Tree(GameObject root, bool activeOnly)
 		{
 			var list = new List<GameObject>();
 			var stack = new Stack<GameObject>();
@@ -263,23 +263,7 @@ namespace UnityEngine
 			while (stack.Count > 0)
 			{
 				GameObject go = stack.Pop();
-				if (go.destroyed || (!go.activeSelfValue && !ReferenceEquals(go, root))) continue;
-				list.Add(go);
-				List<Transform> kids = go.transform.children;
-				for (int i = kids.Count - 1; i >= 0; i--) stack.Push(kids[i].gameObject);
-			}
-			return list;
-		}
-
-		static List<GameObject> Tree(GameObject root)
-		{
-			var list = new List<GameObject>();
-			var stack = new Stack<GameObject>();
-			stack.Push(root);
-			while (stack.Count > 0)
-			{
-				GameObject go = stack.Pop();
-				if (go.destroyed) continue;
+				if (go.destroyed || (activeOnly && !go.activeSelfValue && !ReferenceEquals(go, root))) continue;
 				list.Add(go);
 				List<Transform> kids = go.transform.children;
 				for (int i = kids.Count - 1; i >= 0; i--) stack.Push(kids[i].gameObject);
@@ -289,7 +273,7 @@ namespace UnityEngine
 
 		internal static void Activate(GameObject root)
 		{
-			foreach (GameObject go in ActiveTree(root))
+			foreach (GameObject go in Tree(root, true))
 			{
 				if (!go.activeInHierarchy) continue;
 				foreach (Component c in go.components.ToArray()) Wake(c);
@@ -298,7 +282,7 @@ namespace UnityEngine
 
 		internal static void Deactivate(GameObject root)
 		{
-			foreach (GameObject go in ActiveTree(root))
+			foreach (GameObject go in Tree(root, true))
 			{
 				foreach (Component c in go.components.ToArray())
 				{
@@ -356,7 +340,7 @@ namespace UnityEngine
 		{
 			var trees = new List<List<GameObject>>();
 			foreach (GameObject r in roots)
-				if (!r.destroyed) trees.Add(Tree(r));
+				if (!r.destroyed) trees.Add(Tree(r, false));
 			foreach (GameObject r in roots)
 				if (!r.destroyed && !r.isAsset && r.activeInHierarchy) Deactivate(r);
 			foreach (var tree in trees)
