@@ -11,17 +11,9 @@ namespace UnityEngine
 		[NonSerialized] protected int widthValue;
 		[NonSerialized] protected int heightValue;
 
-		public virtual int width
-		{
-			get => widthValue;
-			set => widthValue = value;
-		}
+		public int width => widthValue;
 
-		public virtual int height
-		{
-			get => heightValue;
-			set => heightValue = value;
-		}
+		public int height => heightValue;
 	}
 
 	public sealed class Texture2D : Texture
@@ -82,15 +74,12 @@ namespace UnityEngine
 	{
 		public static RenderTexture active { get; set; }
 
-		public int depth { get; set; }
-
 		internal Color clearColor = Camera.ScreenColor;
 
 		public RenderTexture(int width, int height, int depth)
 		{
 			widthValue = width;
 			heightValue = height;
-			this.depth = depth;
 		}
 	}
 
@@ -109,17 +98,14 @@ namespace UnityEngine
 			isPlaying = true;
 			Console.WriteLine("WebCamTexture.Play");
 		}
-
-		public void Stop() => isPlaying = false;
 	}
 
 	public sealed class Sprite : Object
 	{
 		public Texture2D texture { get; private set; }
-		public Rect rect { get; private set; }
 		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit)
 		{
-			return new Sprite { texture = texture, rect = rect, name = texture != null ? texture.name : "" };
+			return new Sprite { texture = texture, name = texture != null ? texture.name : "" };
 		}
 	}
 
@@ -129,13 +115,12 @@ namespace UnityEngine
 
 	public sealed class AudioClip : Object
 	{
-		public float length { get; set; } = 1f;
+		public float length { get; } = 1f;
 	}
 
 	public sealed class Material : Object
 	{
 		public Texture mainTexture { get; set; }
-		public Color color { get; set; } = Color.white;
 	}
 
 	public sealed class AudioSource : Behaviour
@@ -172,7 +157,6 @@ namespace UnityEngine
 
 	public class Renderer : Component
 	{
-		public bool enabled = true;
 		public Material material = new Material();
 	}
 
@@ -180,7 +164,6 @@ namespace UnityEngine
 
 	public sealed class SpriteRenderer : Renderer
 	{
-		public Sprite sprite;
 		public Color color = Color.white;
 	}
 
@@ -274,33 +257,15 @@ namespace UnityEngine
 
 	public struct LayerMask
 	{
-		static readonly Dictionary<string, int> layers = new Dictionary<string, int>
-		{
-			{ "Default", 0 }, { "TransparentFX", 1 }, { "Ignore Raycast", 2 }, { "Water", 4 }, { "UI", 5 }
-		};
-
-		static int NameToLayer(string layerName)
-		{
-			lock (layers)
-			{
-				if (layerName == null) return -1;
-				if (!layers.TryGetValue(layerName, out int l))
-				{
-					l = 8 + layers.Count - 5;
-					if (l > 31) return -1;
-					layers[layerName] = l;
-				}
-				return l;
-			}
-		}
+		static readonly Dictionary<string, int> layers = new Dictionary<string, int>();
 
 		public static int GetMask(params string[] layerNames)
 		{
 			int mask = 0;
 			foreach (string n in layerNames)
 			{
-				int l = NameToLayer(n);
-				if (l >= 0) mask |= 1 << l;
+				if (!layers.TryGetValue(n, out int l)) layers[n] = l = 8 + layers.Count;
+				mask |= 1 << l;
 			}
 			return mask;
 		}
@@ -460,7 +425,7 @@ namespace UnityEngine
 				else if (type == "IEND") break;
 				p = body + len + 4;
 			}
-			int channels = colorType == 6 ? 4 : colorType == 2 ? 3 : colorType == 0 ? 1 : colorType == 4 ? 2 : 0;
+			int channels = colorType == 6 ? 4 : colorType == 2 ? 3 : 0;
 			if (bitDepth != 8 || channels == 0 || width <= 0 || height <= 0) return false;
 			int stride = width * channels;
 			var raw = new byte[(stride + 1) * height];
@@ -475,54 +440,17 @@ namespace UnityEngine
 					read += n;
 				}
 			}
-			var prev = new byte[stride];
-			var cur = new byte[stride];
 			pixels = new Color[width * height];
 			for (int row = 0; row < height; row++)
 			{
-				int filter = raw[row * (stride + 1)];
-				Array.Copy(raw, row * (stride + 1) + 1, cur, 0, stride);
-				for (int i = 0; i < stride; i++)
-				{
-					int a = i >= channels ? cur[i - channels] : 0;
-					int b = prev[i];
-					int c = i >= channels ? prev[i - channels] : 0;
-					int add = filter switch
-					{
-						1 => a,
-						2 => b,
-						3 => (a + b) / 2,
-						4 => Paeth(a, b, c),
-						_ => 0
-					};
-					cur[i] = (byte)(cur[i] + add);
-				}
 				int y = height - 1 - row;
 				for (int x = 0; x < width; x++)
 				{
-					int i = x * channels;
-					float r, g, bl, al = 1f;
-					if (channels >= 3)
-					{
-						r = cur[i] / 255f; g = cur[i + 1] / 255f; bl = cur[i + 2] / 255f;
-						if (channels == 4) al = cur[i + 3] / 255f;
-					}
-					else
-					{
-						r = g = bl = cur[i] / 255f;
-						if (channels == 2) al = cur[i + 1] / 255f;
-					}
-					pixels[y * width + x] = new Color(r, g, bl, al);
+					int i = row * (stride + 1) + 1 + x * channels;
+					pixels[y * width + x] = new Color(raw[i] / 255f, raw[i + 1] / 255f, raw[i + 2] / 255f, channels == 4 ? raw[i + 3] / 255f : 1f);
 				}
-				var t = prev; prev = cur; cur = t;
 			}
 			return true;
-		}
-
-		static int Paeth(int a, int b, int c)
-		{
-			int p = a + b - c, pa = Math.Abs(p - a), pb = Math.Abs(p - b), pc = Math.Abs(p - c);
-			return pa <= pb && pa <= pc ? a : pb <= pc ? b : c;
 		}
 	}
 }
