@@ -10,7 +10,7 @@ namespace DG.Tweening.Core
 
 	public enum DOTweenAnimationType
 	{
-		None, Move, LocalMove, Scale, Fade, PunchScale
+		None, LocalMove
 	}
 
 	public sealed class TweenerCore<T> : Tweener

@@ -105,8 +105,6 @@ namespace DG.Tweening
 
 		static Vector3 Lerp(Vector3 a, Vector3 b, float t) => new Vector3(Lerp(a.x, b.x, t), Lerp(a.y, b.y, t), Lerp(a.z, b.z, t));
 
-		static float Snap(float v, bool snapping) => snapping ? (float)Math.Round(v) : v;
-
 		static float Punch(float t, int vibrato, float elasticity)
 		{
 			if (t >= 1f) return 0f;
@@ -115,8 +113,8 @@ namespace DG.Tweening
 			return s * (1f - t);
 		}
 
-		internal static Tweener To(UnityEngine.Object target, DOGetter<float> getter, DOSetter<float> setter, float endValue, float duration, bool snapping = false)
-			=> new TweenerCore<float>(target, getter, setter, duration, (s, t) => Snap(Lerp(s, endValue, Ease(t)), snapping));
+		internal static Tweener To(UnityEngine.Object target, DOGetter<float> getter, DOSetter<float> setter, float endValue, float duration)
+			=> new TweenerCore<float>(target, getter, setter, duration, (s, t) => Lerp(s, endValue, Ease(t)));
 
 		internal static Tweener To(UnityEngine.Object target, DOGetter<Vector3> getter, DOSetter<Vector3> setter, Vector3 endValue, float duration)
 			=> new TweenerCore<Vector3>(target, getter, setter, duration, (s, t) => Lerp(s, endValue, Ease(t)));
@@ -134,14 +132,14 @@ namespace DG.Tweening
 			=> new TweenerCore<Vector3>(target, () => target.localScale, v => target.localScale = v, duration,
 				(s, t) => s + punch * Punch(t, vibrato, elasticity));
 
-		public static Tweener DOMoveX(this Transform target, float endValue, float duration, bool snapping = false)
-			=> To(target, () => target.position.x, v => { Vector3 p = target.position; p.x = v; target.position = p; }, endValue, duration, snapping);
+		public static Tweener DOMoveX(this Transform target, float endValue, float duration)
+			=> To(target, () => target.position.x, v => { Vector3 p = target.position; p.x = v; target.position = p; }, endValue, duration);
 
-		public static Tweener DOLocalMoveX(this Transform target, float endValue, float duration, bool snapping = false)
-			=> To(target, () => target.localPosition.x, v => { Vector3 p = target.localPosition; p.x = v; target.localPosition = p; }, endValue, duration, snapping);
+		public static Tweener DOLocalMoveX(this Transform target, float endValue, float duration)
+			=> To(target, () => target.localPosition.x, v => { Vector3 p = target.localPosition; p.x = v; target.localPosition = p; }, endValue, duration);
 
 		public static Tweener DOLocalMoveY(this Transform target, float endValue, float duration, bool snapping = false)
-			=> To(target, () => target.localPosition.y, v => { Vector3 p = target.localPosition; p.y = v; target.localPosition = p; }, endValue, duration, snapping);
+			=> To(target, () => target.localPosition.y, v => { Vector3 p = target.localPosition; p.y = v; target.localPosition = p; }, endValue, duration);
 
 		public static Sequence DOJumpAnchorPos(this RectTransform target, Vector2 endValue, float jumpPower, int numJumps, float duration, bool snapping = false)
 		{
@@ -150,7 +148,7 @@ namespace DG.Tweening
 			{
 				if (t >= 1f) return endValue;
 				float f = t * jumps % 1f;
-				return new Vector2(Snap(Lerp(s.x, endValue.x, t), snapping), Snap(Lerp(s.y, endValue.y, t) + jumpPower * 4f * f * (1f - f), snapping));
+				return new Vector2(Lerp(s.x, endValue.x, t), Lerp(s.y, endValue.y, t) + jumpPower * 4f * f * (1f - f));
 			});
 			return DOTween.Sequence().Append(jump);
 		}
