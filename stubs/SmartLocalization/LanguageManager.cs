@@ -8,15 +8,11 @@ namespace SmartLocalization
 	{
 		public string languageCode;
 		public string englishName;
-		public string nativeName;
-		public bool isRightToLeft;
 
-		public SmartCultureInfo(string languageCode, string englishName, string nativeName, bool isRightToLeft)
+		public SmartCultureInfo(string languageCode, string englishName)
 		{
 			this.languageCode = languageCode;
 			this.englishName = englishName;
-			this.nativeName = nativeName;
-			this.isRightToLeft = isRightToLeft;
 		}
 
 		public override string ToString() => languageCode + " (" + englishName + ")";
@@ -37,14 +33,14 @@ namespace SmartLocalization
 
 		readonly List<SmartCultureInfo> cultures = new List<SmartCultureInfo>
 		{
-			new SmartCultureInfo("en", "English", "English", false),
-			new SmartCultureInfo("ko-KR", "Korean (Korea)", "한국어", false),
-			new SmartCultureInfo("ru", "Russian", "Русский", false),
-			new SmartCultureInfo("ja", "Japanese", "日本語", false),
-			new SmartCultureInfo("de", "German", "Deutsch", false),
-			new SmartCultureInfo("pt", "Portuguese", "Português", false),
-			new SmartCultureInfo("es-ES", "Spanish (Spain)", "Español", false),
-			new SmartCultureInfo("zh-CHT", "Chinese (Traditional)", "中文(繁體)", false)
+			new SmartCultureInfo("en", "English"),
+			new SmartCultureInfo("ko-KR", "Korean (Korea)"),
+			new SmartCultureInfo("ru", "Russian"),
+			new SmartCultureInfo("ja", "Japanese"),
+			new SmartCultureInfo("de", "German"),
+			new SmartCultureInfo("pt", "Portuguese"),
+			new SmartCultureInfo("es-ES", "Spanish (Spain)"),
+			new SmartCultureInfo("zh-CHT", "Chinese (Traditional)")
 		};
 
 		public ChangeLanguageEventHandler OnChangeLanguage;
