@@ -2,14 +2,9 @@
 using System;
 using System.Collections.Generic;
 
-namespace UnityEngine.EventSystems
-{
-	public class UIBehaviour : MonoBehaviour { }
-}
-
 namespace UnityEngine.UI
 {
-	public abstract class Graphic : UnityEngine.EventSystems.UIBehaviour
+	public abstract class Graphic : MonoBehaviour
 	{
 		Color colorValue = Color.white;
 
@@ -20,9 +15,7 @@ namespace UnityEngine.UI
 		}
 	}
 
-	public abstract class MaskableGraphic : Graphic { }
-
-	public class Text : MaskableGraphic
+	public class Text : Graphic
 	{
 		string textValue = "";
 
@@ -35,7 +28,7 @@ namespace UnityEngine.UI
 		}
 	}
 
-	public class Image : MaskableGraphic
+	public class Image : Graphic
 	{
 		float fillAmountValue = 1f;
 
@@ -48,25 +41,17 @@ namespace UnityEngine.UI
 		}
 	}
 
-	public class Selectable : UnityEngine.EventSystems.UIBehaviour
+	public class Button : MonoBehaviour
 	{
 		public bool interactable = true;
 	}
 
-	public class Button : Selectable { }
-
-	public class Scrollbar : Selectable
+	public class Scrollbar : MonoBehaviour
 	{
-		float valueField;
-
-		public float value
-		{
-			get => valueField;
-			set => valueField = Mathf.Clamp01(value);
-		}
+		public float value;
 	}
 
-	public class ScrollRect : UnityEngine.EventSystems.UIBehaviour
+	public class ScrollRect : MonoBehaviour
 	{
 		public Scrollbar verticalScrollbar;
 	}
