@@ -41,9 +41,9 @@ namespace HedgehogTeam.EasyTouch
 			};
 		}
 
-		public static void FeedTouch(Vector2 position, GameObject picked = null)
+		public static void FeedTouch(Vector2 position)
 		{
-			Raise(() => On_TouchStart?.Invoke(new Gesture { position = position, startPosition = position, pickedObject = picked }));
+			Raise(() => On_TouchStart?.Invoke(new Gesture { position = position, startPosition = position }));
 		}
 
 		public static void FeedSwipe(Vector2 start, Vector2 end)
