@@ -86,7 +86,6 @@ namespace UnityEngine
 		internal static readonly List<Action> hooks = new List<Action>();
 		internal static readonly HashSet<KeyCode> pendingKeys = new HashSet<KeyCode>();
 		internal static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
-		static readonly List<KeyValuePair<Object, float>> timedDestroys = new List<KeyValuePair<Object, float>>();
 		static readonly List<Transform> pendingDetach = new List<Transform>();
 		static readonly List<Component> deferredComponents = new List<Component>();
 		internal static int prefabDepth;
@@ -108,7 +107,6 @@ namespace UnityEngine
 			placeholders.Clear();
 			pendingKeys.Clear();
 			keysDown.Clear();
-			timedDestroys.Clear();
 			pendingDetach.Clear();
 			deferredComponents.Clear();
 			prefabDepth = 0;
@@ -153,7 +151,6 @@ namespace UnityEngine
 		{
 			internal MethodInfo update;
 			internal MethodInfo fixedUpdate;
-			internal MethodInfo lateUpdate;
 		}
 
 		static readonly Dictionary<Type, Messages> tables = new Dictionary<Type, Messages>();
@@ -164,7 +161,7 @@ namespace UnityEngine
 			Type t = mb.GetType();
 			if (!tables.TryGetValue(t, out Messages m))
 			{
-				m = new Messages { update = FindMessage(t, "Update"), fixedUpdate = FindMessage(t, "FixedUpdate"), lateUpdate = FindMessage(t, "LateUpdate") };
+				m = new Messages { update = FindMessage(t, "Update"), fixedUpdate = FindMessage(t, "FixedUpdate") };
 				tables[t] = m;
 			}
 			mb.messages = m;
@@ -258,7 +255,7 @@ namespace UnityEngine
 			}
 		}
 
-		static List<GameObject> ActiveTree(GameObject root)
+		internal static List<GameObject> Tree(GameObject root, bool activeOnly)
 		{
 			var list = new List<GameObject>();
 			var stack = new Stack<GameObject>();
@@ -266,23 +263,7 @@ namespace UnityEngine
 			while (stack.Count > 0)
 			{
 				GameObject go = stack.Pop();
-				if (go.destroyed || (!go.activeSelfValue && !ReferenceEquals(go, root))) continue;
-				list.Add(go);
-				List<Transform> kids = go.transform.children;
-				for (int i = kids.Count - 1; i >= 0; i--) stack.Push(kids[i].gameObject);
-			}
-			return list;
-		}
-
-		static List<GameObject> Tree(GameObject root)
-		{
-			var list = new List<GameObject>();
-			var stack = new Stack<GameObject>();
-			stack.Push(root);
-			while (stack.Count > 0)
-			{
-				GameObject go = stack.Pop();
-				if (go.destroyed) continue;
+				if (go.destroyed || (activeOnly && !go.activeSelfValue && !ReferenceEquals(go, root))) continue;
 				list.Add(go);
 				List<Transform> kids = go.transform.children;
 				for (int i = kids.Count - 1; i >= 0; i--) stack.Push(kids[i].gameObject);
@@ -292,7 +273,7 @@ namespace UnityEngine
 
 		internal static void Activate(GameObject root)
 		{
-			foreach (GameObject go in ActiveTree(root))
+			foreach (GameObject go in Tree(root, true))
 			{
 				if (!go.activeInHierarchy) continue;
 				foreach (Component c in go.components.ToArray()) Wake(c);
@@ -301,7 +282,7 @@ namespace UnityEngine
 
 		internal static void Deactivate(GameObject root)
 		{
-			foreach (GameObject go in ActiveTree(root))
+			foreach (GameObject go in Tree(root, true))
 			{
 				foreach (Component c in go.components.ToArray())
 				{
@@ -347,8 +328,6 @@ namespace UnityEngine
 			else obj.destroyed = true;
 		}
 
-		internal static void DestroyLater(Object obj, float t) => timedDestroys.Add(new KeyValuePair<Object, float>(obj, Time.time + t));
-
 		internal static List<GameObject> Roots(bool all)
 		{
 			var list = new List<GameObject>();
@@ -361,7 +340,7 @@ namespace UnityEngine
 		{
 			var trees = new List<List<GameObject>>();
 			foreach (GameObject r in roots)
-				if (!r.destroyed) trees.Add(Tree(r));
+				if (!r.destroyed) trees.Add(Tree(r, false));
 			foreach (GameObject r in roots)
 				if (!r.destroyed && !r.isAsset && r.activeInHierarchy) Deactivate(r);
 			foreach (var tree in trees)
@@ -445,7 +424,6 @@ namespace UnityEngine
 				return null;
 			}
 			var co = new Coroutine { owner = owner, routine = routine, methodName = methodName };
-			co.stack.Push(routine);
 			coroutines.Add(co);
 			Step(co);
 			return co;
@@ -459,43 +437,28 @@ namespace UnityEngine
 
 		static void Step(Coroutine co)
 		{
-			while (!co.done)
+			bool more;
+			try
 			{
-				IEnumerator top = co.stack.Peek();
-				bool more;
-				try
-				{
-					more = top.MoveNext();
-				}
-				catch (Exception e)
-				{
-					co.done = true;
-					Report(e);
-					return;
-				}
-				if (co.done) return;
-				if (!more)
-				{
-					co.stack.Pop();
-					if (co.stack.Count == 0)
-					{
-						co.done = true;
-						return;
-					}
-					continue;
-				}
-				object y = top.Current;
-				if (y is IEnumerator nested && !(y is Coroutine))
-				{
-					co.stack.Push(nested);
-					continue;
-				}
-				co.wait = y;
-				co.yieldFrame = Time.frameCount;
-				co.yieldedAtEnd = inEndOfFrame;
-				if (y is WaitForSeconds w) co.resumeTime = Time.time + w.seconds;
+				more = co.routine.MoveNext();
+			}
+			catch (Exception e)
+			{
+				co.done = true;
+				Report(e);
 				return;
 			}
+			if (co.done) return;
+			if (!more)
+			{
+				co.done = true;
+				return;
+			}
+			object y = co.routine.Current;
+			co.wait = y;
+			co.yieldFrame = Time.frameCount;
+			co.yieldedAtEnd = inEndOfFrame;
+			if (y is WaitForSeconds w) co.resumeTime = Time.time + w.seconds;
 		}
 
 		static bool Ready(Coroutine co, bool endOfFrame)
@@ -503,13 +466,7 @@ namespace UnityEngine
 			if (co.wait is WaitForEndOfFrame)
 				return endOfFrame && !(co.yieldFrame == Time.frameCount && co.yieldedAtEnd);
 			if (endOfFrame || co.yieldFrame >= Time.frameCount) return false;
-			switch (co.wait)
-			{
-				case WaitForSeconds _: return Time.time >= co.resumeTime;
-				case Coroutine c: return c.done;
-				case AsyncOperation op: return op.isDone;
-				default: return true;
-			}
+			return !(co.wait is WaitForSeconds) || Time.time >= co.resumeTime;
 		}
 
 		static void RunCoroutines(bool endOfFrame)
@@ -570,17 +527,6 @@ namespace UnityEngine
 					Report(e);
 				}
 			}
-			foreach (MonoBehaviour mb in behaviours.ToArray())
-			{
-				MethodInfo m = MessagesOf(mb).lateUpdate;
-				if (m != null && Live(mb)) Call(mb, m);
-			}
-			foreach (var pair in timedDestroys.ToArray())
-			{
-				if (Time.time < pair.Value) continue;
-				timedDestroys.Remove(pair);
-				Destroy(pair.Key);
-			}
 			RunCoroutines(true);
 			keysDown.Clear();
 
@@ -619,11 +565,7 @@ namespace UnityEngine
 		internal static Object Load(string path, Type type)
 		{
 			if (path == null) return null;
-			if (resources.TryGetValue(path, out Object found) && !Object.IsNull(found))
-			{
-				if (type == null || type.IsInstanceOfType(found)) return found;
-				if (found is GameObject g && typeof(Component).IsAssignableFrom(type)) return g.GetComponent(type);
-			}
+			if (resources.TryGetValue(path, out Object found) && !Object.IsNull(found) && (type == null || type.IsInstanceOfType(found))) return found;
 			return Placeholder(path, type);
 		}
 
@@ -643,12 +585,6 @@ namespace UnityEngine
 			{
 				prefabDepth++;
 				try { made = new GameObject(name); }
-				finally { prefabDepth--; }
-			}
-			else if (typeof(Component).IsAssignableFrom(type))
-			{
-				prefabDepth++;
-				try { made = new GameObject(name).AddComponent(type); }
 				finally { prefabDepth--; }
 			}
 			else if (type == typeof(Sprite)) made = Sprite.Create(new Texture2D(4, 4), new Rect(0, 0, 4, 4), new Vector2(0.5f, 0.5f), 100f);
