@@ -60,11 +60,6 @@ namespace Example
 			return b;
 		}
 
-		public static Component Add(GameObject go, Type type)
-		{
-			return go.AddComponent(type);
-		}
-
 		public static T Fill<T>(T c) where T : Component
 		{
 			foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
@@ -88,7 +83,7 @@ namespace Example
 				}
 				else if (typeof(Component).IsAssignableFrom(f.FieldType) && f.FieldType.Namespace != null && f.FieldType.Namespace.StartsWith("UnityEngine"))
 				{
-					f.SetValue(c, Add(Child(c.gameObject, f.Name), f.FieldType));
+					f.SetValue(c, Child(c.gameObject, f.Name).AddComponent(f.FieldType));
 				}
 			}
 			return c;
