@@ -293,6 +293,17 @@ namespace Dumbbell.Tests
 			T_BigInteger money = GLOBAL.fMoney;
 			Game.Wait(1);
 			Assert.Equal(money + DEFINE.iJobEarnMoney[5], GLOBAL.fMoney);
+
+			OpenDoubleIncome();
+			Game.Press("PopupDoubleIncome", "TouchADReward");
+			WatchAd();
+			GLOBAL.tDoubleIncomeTime = DateTime.Now;
+			Game.Wait(1);
+			Assert.Equal("00:00:00", Texts("PopupDoubleIncome(Clone)/txtOddTime")[0]);
+			Game.Press("PopupDoubleIncome", "TouchADReward");
+			WatchAd();
+			Game.Wait(1);
+			Assert.StartsWith("03:59:", Texts("PopupDoubleIncome(Clone)/txtOddTime")[0]);
 		}
 
 		// Rule: muscle-burst daily cap

@@ -70,6 +70,22 @@ namespace Dumbbell.Tests
 			Assert.True(_done(), "timed out after " + _fMaxSeconds + " s in scene " + Host.CurrentScene);
 		}
 
+		protected static string Capture(Action _act)
+		{
+			TextWriter old = Console.Out;
+			StringWriter sw = new StringWriter();
+			Console.SetOut(sw);
+			try
+			{
+				_act();
+			}
+			finally
+			{
+				Console.SetOut(old);
+			}
+			return sw.ToString();
+		}
+
 		protected static void WatchAd()
 		{
 			Game.Press("AdsMgr", "HandleShowResult", "0");

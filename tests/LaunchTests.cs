@@ -61,6 +61,12 @@ namespace Dumbbell.Tests
 			Game.Quit();
 			Reboot();
 			Assert.Equal((T_BigInteger)2, GLOBAL.fEnergy);
+
+			Game.Quit();
+			Save("iAdTimes", "broken");
+			Game.Boot(sSaveDir);
+			Game.Wait(1);
+			Assert.Equal("Logo", Host.CurrentScene);
 		}
 
 		[Fact]
@@ -124,6 +130,7 @@ namespace Dumbbell.Tests
 			Save("iEvtRewardDay2", 3);
 			Save("sEvtNowdate3", DaysAgo(1));
 			Save("iEvtRewardDay3", 14);
+			Save("sNowdate", DaysAgo(1));
 			Game.Boot(sSaveDir);
 			Assert.False(GLOBAL.bEvtDailyRewardShow);
 			Assert.False(GLOBAL.bEvtDailyRewardShow2);
@@ -132,16 +139,19 @@ namespace Dumbbell.Tests
 			GLOBAL.bEvtDailyRewardShow2 = true;
 			WaitFor(() => Host.CurrentScene == "Game", 5);
 			Game.Wait(1);
+			Assert.Equal(DEFINE.POPUP.POPUP_DAILY, PopupMgr.Inst.curIdx);
+			Game.Press("PopupDailybonus", "TouchClose");
+			Game.Wait(1);
 			Assert.Equal(DEFINE.POPUP.POPUP_DAILYBONUS_EVENT, PopupMgr.Inst.curIdx);
 			Assert.True(Shown("Day3/Received") && Shown("Day4/Today") && Shown("Day5/Later"));
 			Game.Press("PopupDailyEvtbonus", "TouchClose");
-			Assert.Equal(40, GLOBAL.iJewel);
+			Assert.Equal(50, GLOBAL.iJewel);
 			Assert.Equal(4, ES2.Load<int>("iEvtRewardDay2"));
 
 			Game.Wait(1);
 			Assert.Equal(DEFINE.POPUP.POPUP_DAILYBONUS_EVENT2, PopupMgr.Inst.curIdx);
 			Game.Press("PopupDailyEvtbonus2", "TouchClose");
-			Assert.Equal(340, GLOBAL.iJewel);
+			Assert.Equal(350, GLOBAL.iJewel);
 			Assert.Equal(15, ES2.Load<int>("iEvtRewardDay3"));
 		}
 

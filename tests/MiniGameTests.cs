@@ -132,7 +132,7 @@ namespace Dumbbell.Tests
 
 		[Theory]
 		[InlineData(0.5f, "21")]
-		[InlineData(0.9f, "24")]
+		[InlineData(1.5f, "43")]
 		public void PunchMachineScoresTheStoppedGaugeAndAnAdGivesSixTimesTheJewels(float _fGaugeSeconds, string _sScore)
 		{
 			SavedGame(Trained);
@@ -267,6 +267,11 @@ namespace Dumbbell.Tests
 			Assert.Equal(DEFINE.PVP_STATE.SELECT_DIRECTION, pvp.state);
 			Assert.False(pvp.players[0].gameObject.activeSelf);
 			Assert.Null(Obj("Player0/Body/Label"));
+
+			Game.Load("Pvp");
+			Game.Wait(0.2f);
+			string sOut = Capture(() => Game.Swipe(200, 1000, 700, 100));
+			Assert.Single(System.Text.RegularExpressions.Regex.Matches(sOut, "onSwipeEnd"));
 		}
 
 		[Fact]

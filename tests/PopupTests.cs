@@ -15,22 +15,6 @@ namespace Dumbbell.Tests
 {
 	public class PopupTests : GameTest
 	{
-		static string Capture(Action _act)
-		{
-			TextWriter old = Console.Out;
-			StringWriter sw = new StringWriter();
-			Console.SetOut(sw);
-			try
-			{
-				_act();
-			}
-			finally
-			{
-				Console.SetOut(old);
-			}
-			return sw.ToString();
-		}
-
 		static void Open(DEFINE.POPUP _popup)
 		{
 			Game.Press("UiMgr", "TouchPopup", ((int)_popup).ToString());
@@ -192,6 +176,7 @@ namespace Dumbbell.Tests
 			Assert.Equal(30, GLOBAL.iJewel);
 			Assert.Equal("30", UiMgr.Inst.tJewel.text);
 			Assert.False(GLOBAL.bPopupShow);
+			Assert.Equal(39, GLOBAL.iAdTimes);
 		}
 
 		[Fact]

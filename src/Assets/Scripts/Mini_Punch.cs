@@ -189,15 +189,16 @@ namespace Prj.MiniGame
 			else if(iStep == 1)
 			{
 				iStep = 2;
-				if(fX >= 234 && fX <= 240)
+				float fPos = fX * 696;
+				if(fPos >= 234 && fPos <= 240)
 				{
 					point2 = 1;
 				}
-				else if(fX >= 164 && fX <= 233)
+				else if(fPos >= 164 && fPos <= 233)
 				{
 					point2 = 0.9f;
 				}
-				else if(fX >= 241 && fX <= 310)
+				else if(fPos >= 241 && fPos <= 310)
 				{
 					point2 = 0.9f;
 				}

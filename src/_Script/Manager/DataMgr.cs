@@ -536,6 +536,7 @@ namespace ELNOVO.Manager
                 catch (Exception err)
                 {
                     Debug.Log("load err : " + err);
+                    return;
                 }
             }
             else

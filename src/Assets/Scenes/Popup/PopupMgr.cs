@@ -158,7 +158,7 @@ namespace Prj.Popup
 				DEFINE.POPUP popupIdx = m_RevPopupList [0];
 
 				ShowPopup (popupIdx, true);
-				m_RevPopupList.Clear();
+				m_RevPopupList.Remove(popupIdx);
 			}
 		}
 

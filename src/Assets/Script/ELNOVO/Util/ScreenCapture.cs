@@ -234,7 +234,9 @@ namespace ELNOVO.util
                 int height = (int)areaToCapture.height;
 
                 Texture2D texture = new Texture2D(width, height, TextureFormat.RGB24, false);
-                texture.ReadPixels(new Rect(0, 0, width, height), 0, 0);
+                RenderTexture.active = rt;
+                texture.ReadPixels(areaToCapture, 0, 0);
+                RenderTexture.active = null;
                 texture.Apply();
 
                 return texture;

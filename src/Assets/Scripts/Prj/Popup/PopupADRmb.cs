@@ -89,7 +89,7 @@ namespace Prj.Popup
             }
             Debug.Log("GLOBAL.iJewel : " + GLOBAL.iJewel);
             GLOBAL.iJewel += 30;
-            GLOBAL.iAdTimes = GLOBAL.iAdTimes;
+            GLOBAL.iAdTimes = GLOBAL.iAdTimes - 1;
             UiMgr.Inst.SetJewel();
             PopupMgr.Inst.HidePopup(false);
             bGet = false;

@@ -37,6 +37,7 @@ namespace Prj.Popup
         IEnumerator CheckDoubleTimer()
         {
             yield return new WaitForSeconds(1f);
+            timerCoroutine = null;
 
             DataMgr.Inst.GetDoubleIncomeCheck();
             txtOddTime.text = Utils.formatTimeHMS((int)GLOBAL.lDoubleIncomeLeftTime);

@@ -37,6 +37,24 @@ namespace Prj.Pvp
             EasyTouch.On_SwipeEnd += (onSwipeEnd);
         }
 
+        void removeTouchEvents()
+        {
+            EasyTouch.On_TouchStart -= onTouchStart;
+
+            EasyTouch.On_DragStart -= onSwipeStart;
+            EasyTouch.On_Drag -= (onSwipeSustain);
+            EasyTouch.On_DragEnd -= (onSwipeEnd);
+
+            EasyTouch.On_SwipeStart -= (onSwipeStart);
+            EasyTouch.On_Swipe -= (onSwipeSustain);
+            EasyTouch.On_SwipeEnd -= (onSwipeEnd);
+        }
+
+        void OnDestroy()
+        {
+            removeTouchEvents();
+        }
+
         #region TouchEvent
 
         void onTouchStart(Gesture g)
