@@ -50,24 +50,24 @@ namespace ELNOVO.Manager
             {
                 if (sfxObjects.First != null)
                 {
-                    LinkedListNode<GameObject> nextNode;
-                    LinkedListNode<GameObject> currentNode = sfxObjects.First;
-                    while (currentNode != null)
+                    LinkedListNode<GameObject> currentNode;
+                    LinkedListNode<GameObject> nextNode = sfxObjects.First;
+                    while (nextNode != null)
                     {
-                        nextNode = currentNode;
-                        var currentAudioSource = nextNode.Value.GetComponent<AudioSource>();
-                        currentNode = nextNode.Next;
+                        currentNode = nextNode;
+                        var currentAudioSource = currentNode.Value.GetComponent<AudioSource>();
+                        nextNode = currentNode.Next;
 
                         // Current AudioSource has been destroyed or finished playing.
                         if( currentAudioSource == null )
                         {
-                            Destroy( nextNode.Value );
-                            sfxObjects.Remove( nextNode );
+                            Destroy( currentNode.Value );
+                            sfxObjects.Remove( currentNode );
                         }
                         else if (currentAudioSource.clip != null && currentAudioSource.isPlaying == false)
                         {
-                            Destroy(nextNode.Value);
-                            sfxObjects.Remove(nextNode);
+                            Destroy(currentNode.Value);
+                            sfxObjects.Remove(currentNode);
                         }
 
                     }
