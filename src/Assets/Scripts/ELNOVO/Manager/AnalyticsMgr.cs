@@ -17,8 +17,7 @@ namespace ELNOVO.Manager
 
 		public void SendAnalyticsEvt(string _name, Dictionary<string, string> _dic)
 		{
-			string Androidv = DEFINE.APP_VERSION_ANDROID.ToString();
-			_dic["ClientVersion"] = Androidv;
+			_dic["ClientVersion"] = DEFINE.APP_VERSION_ANDROID.ToString();
 			_dic["ClientGroup"] = GLOBAL.iClientGroup.ToString();
 			_dic["ElapsedTime"] = Time.unscaledTime.ToString();
 
