@@ -50,8 +50,8 @@ public class AdsMgr : MonoBehaviour
 		iType = _iType;
 
 
-		ELNOVO.Global.GLOBAL.AchiveData [5] = ELNOVO.Global.GLOBAL.AchiveData [5] + 1;
-		ELNOVO.Manager.DataMgr.Inst.SaveAchive (5);
+		ELNOVO.Global.GLOBAL.AchiveData [(int)ELNOVO.Global.DEFINE.ACHIVEMENT.AD] = ELNOVO.Global.GLOBAL.AchiveData [(int)ELNOVO.Global.DEFINE.ACHIVEMENT.AD] + 1;
+		ELNOVO.Manager.DataMgr.Inst.SaveAchive ((int)ELNOVO.Global.DEFINE.ACHIVEMENT.AD);
 
 
 		ELNOVO.Manager.SoundMgr.Inst.StopBGM();
