@@ -26,14 +26,14 @@ namespace Prj.Popup
                 totalVal = new T_BigInteger();
                 for (int i = 0; i < tVal.Length - 1; ++i)
                 {
-                    totalVal += (int)GLOBAL.MuscleStat[(int)muscletype[i]].iLevel;
+                    totalVal += GLOBAL.MuscleStat[(int)muscletype[i]].iLevel;
                     tVal[i].text = GLOBAL.MuscleStat[(int)muscletype[i]].iLevel.ToString();
                 }
                 tVal[tVal.Length - 1].text = totalVal.ToString();
             }
             else
             {
-                totalVal = (int)GLOBAL.MentalStat.iLevel;
+                totalVal = GLOBAL.MentalStat.iLevel;
                 tVal[0].text = GLOBAL.MentalStat.iLevel.ToString();
                 tVal[1].text = totalVal.ToString();
             }
