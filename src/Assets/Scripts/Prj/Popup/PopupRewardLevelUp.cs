@@ -20,45 +20,45 @@ namespace Prj.Popup
 			base.OnShowPopup(callback);
 			this.bGet = true;
 			this.muscleIndexList.Clear();
-			List<int> list = new List<int>();
+			List<int> availableList = new List<int>();
 			for (int i = 0; i < 9; i++)
 			{
 				if (GLOBAL.MuscleStat[i].iLevel < DEFINE.MAX_LEVEL)
 				{
-					list.Add(i);
+					availableList.Add(i);
 				}
 			}
-			int num = 0;
-			if (list.Count >= 3)
+			int slotCount = 0;
+			if (availableList.Count >= 3)
 			{
-				while (num < 3)
+				while (slotCount < 3)
 				{
-					int index = UnityEngine.Random.Range(0, list.Count);
-					int num2 = list[index];
-					list.Remove(num2);
-					this.muscleIndexList.Add(num2);
-					MainMgr.Inst.AddLevelUpTypeLvDic(num2, GLOBAL.MuscleStat[num2].iLevel);
-					this.imgMuscles[num].sprite = GameMgr.Inst.muscleSprites[num2];
-					this.txtNames[num].text = GameMgr.Inst.muscleNames[num2];
-					this.txtLvs[num].text = "lv." + (GLOBAL.MuscleStat[num2].iLevel - 1);
-					num++;
+					int index = UnityEngine.Random.Range(0, availableList.Count);
+					int muscleIdx = availableList[index];
+					availableList.Remove(muscleIdx);
+					this.muscleIndexList.Add(muscleIdx);
+					MainMgr.Inst.AddLevelUpTypeLvDic(muscleIdx, GLOBAL.MuscleStat[muscleIdx].iLevel);
+					this.imgMuscles[slotCount].sprite = GameMgr.Inst.muscleSprites[muscleIdx];
+					this.txtNames[slotCount].text = GameMgr.Inst.muscleNames[muscleIdx];
+					this.txtLvs[slotCount].text = "lv." + (GLOBAL.MuscleStat[muscleIdx].iLevel - 1);
+					slotCount++;
 				}
 			}
 			else
 			{
-				num = list.Count;
-				for (int j = 2; j >= num; j--)
+				slotCount = availableList.Count;
+				for (int j = 2; j >= slotCount; j--)
 				{
 					this.txtLvs[j].transform.parent.gameObject.SetActive(false);
 				}
-				for (int k = 0; k < num; k++)
+				for (int k = 0; k < slotCount; k++)
 				{
-					int num3 = list[k];
-					this.muscleIndexList.Add(num3);
-					MainMgr.Inst.AddLevelUpTypeLvDic(num3, GLOBAL.MuscleStat[num3].iLevel);
-					this.imgMuscles[k].sprite = GameMgr.Inst.muscleSprites[num3];
-					this.txtNames[k].text = GameMgr.Inst.muscleNames[num3];
-					this.txtLvs[k].text = "lv." + (GLOBAL.MuscleStat[num3].iLevel - 1);
+					int muscleIdx = availableList[k];
+					this.muscleIndexList.Add(muscleIdx);
+					MainMgr.Inst.AddLevelUpTypeLvDic(muscleIdx, GLOBAL.MuscleStat[muscleIdx].iLevel);
+					this.imgMuscles[k].sprite = GameMgr.Inst.muscleSprites[muscleIdx];
+					this.txtNames[k].text = GameMgr.Inst.muscleNames[muscleIdx];
+					this.txtLvs[k].text = "lv." + (GLOBAL.MuscleStat[muscleIdx].iLevel - 1);
 				}
 			}
 		}
@@ -123,26 +123,26 @@ namespace Prj.Popup
 			}
 			for (int i = 0; i < this.muscleIndexList.Count; i++)
 			{
-				int num = this.muscleIndexList[i];
+				int muscleIdx = this.muscleIndexList[i];
 				for (int j = 0; j < 5; j++)
 				{
-					if (GLOBAL.MuscleStat[num].iLevel < DEFINE.MAX_LEVEL)
+					if (GLOBAL.MuscleStat[muscleIdx].iLevel < DEFINE.MAX_LEVEL)
 					{
-						LevelMgr.Inst.LevelUpMuscle((DEFINE.MUSCLE_UP)num, false);
-						GameMgr.Inst.sldObjectMuscles[num].SetNeedAmount();
-						GameMgr.Inst.sldObjectMuscles[num].SetUpgrade();
+						LevelMgr.Inst.LevelUpMuscle((DEFINE.MUSCLE_UP)muscleIdx, false);
+						GameMgr.Inst.sldObjectMuscles[muscleIdx].SetNeedAmount();
+						GameMgr.Inst.sldObjectMuscles[muscleIdx].SetUpgrade();
 					}
 				}
 			}
 			DataMgr.Inst.SaveMuscles();
 			DataMgr.Inst.SaveEnergy();
 			DataMgr.Inst.SaveWaitEnergy();
-			int num2 = DataMgr.Inst.GetDayRewardLevelUpTimes() + 1;
-			if (num2 > DEFINE.DAY_MAX_REWARDLEVELUP_TIMES)
+			int dayTimes = DataMgr.Inst.GetDayRewardLevelUpTimes() + 1;
+			if (dayTimes > DEFINE.DAY_MAX_REWARDLEVELUP_TIMES)
 			{
 				return;
 			}
-			DataMgr.Inst.SaveDayRewardLevelUpTimes(num2);
+			DataMgr.Inst.SaveDayRewardLevelUpTimes(dayTimes);
 			DataMgr.Inst.SaveLastRewardLevelUpAdTime();
 			Prj.Slide.SlideMgr.Inst.SetDisplay();
 			PopupMgr.Inst.HidePopup(false);
