@@ -26,13 +26,12 @@ namespace Prj.Popup
 				{
 					Rect rec = new Rect(0f, 0f, (float)GLOBAL.ScreenShot.width, (float)GLOBAL.ScreenShot.height);
 					UnityEngine.Debug.Log("w:" + GLOBAL.ScreenShot.width + " / h:" + GLOBAL.ScreenShot.height);
-					Sprite sp = Sprite.Create(GLOBAL.ScreenShot, rec, new Vector2(0.5f, 0.5f), 1f);
-					this.shareImg.sprite = sp;
+					this.shareImg.sprite = Sprite.Create(GLOBAL.ScreenShot, rec, new Vector2(0.5f, 0.5f), 1f);
 					CharacterMgr.Inst.PlayAni(true);
 				}
-				catch (Exception arg)
+				catch (Exception e)
 				{
-					UnityEngine.Debug.Log("err :" + arg);
+					UnityEngine.Debug.Log("err :" + e);
 				}
 			}
 			else
