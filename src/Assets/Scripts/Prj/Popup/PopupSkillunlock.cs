@@ -18,7 +18,7 @@ namespace Prj.Popup
 			this.gSkillImg[1].SetActive(false);
 			this.gSkillDescription[0].SetActive(false);
 			this.gSkillDescription[1].SetActive(false);
-			if (GLOBAL.skills[2].iLevel >= 1)
+			if (GLOBAL.skills[(int)DEFINE.SKILL.STEROID].iLevel >= 1)
 			{
 				this.gSkillImg[1].SetActive(true);
 				this.gSkillDescription[1].SetActive(true);
