@@ -121,7 +121,7 @@ namespace Prj.Game
 
             DateTime myLastTime = DataMgr.Inst.GetLastRewardLevelUpAdTime();
 
-            if ((Convert.ToDateTime(DateTime.Now) - myLastTime).TotalHours > 24)            //超过一天，重新计次数
+            if ((DateTime.Now - myLastTime).TotalHours > 24)            //超过一天，重新计次数
             {
                 Debug.Log("#########  超过一天，重新计数");
 				DataMgr.Inst.SaveDayRewardLevelUpTimes(0);
