@@ -44,7 +44,7 @@ namespace Prj.Game
 
 			SoundMgr.Inst.PlayBGM(SOUND.BGM_GAME);
 
-			if((int)GLOBAL.PreviousSceneIdx < 3)
+			if((int)GLOBAL.PreviousSceneIdx < (int)DEFINE.SCENE.MINI1)
 			{
 				DataMgr.Inst.LoadRewardTime();
 
@@ -69,7 +69,7 @@ namespace Prj.Game
 				}
 
 			}
-			else if((int)GLOBAL.PreviousSceneIdx >= 3)
+			else if((int)GLOBAL.PreviousSceneIdx >= (int)DEFINE.SCENE.MINI1)
 			{
 				PopupMgr.Inst.ShowPopup(DEFINE.POPUP.POPUP_MINIGAME);
 			}
