@@ -240,7 +240,7 @@ namespace Prj.Game {
 
         private Vector3 getVector(bool bFirst, Vector3 _preVec, Vector3 _curVec, int _lev, Vector3 _orgVec) {
             Vector3 _tempVec;
-            if (_lev % 5 == 0 || bFirst) {
+            if (_lev % DEFINE.PUMP_LEVEL == 0 || bFirst) {
                 float _rate = 1f / DEFINE.PUMP_AMOUNT * ((float)_lev / DEFINE.PUMP_LEVEL);
                 _tempVec = new Vector3(_preVec.x + ((_curVec.x - _preVec.x) * _rate), _preVec.y + (_curVec.y - _preVec.y) * _rate, 1f);
             }
