@@ -42,7 +42,7 @@ namespace Prj.Slide
 
             UiMgr.Inst.SetMusclePoint();
             UiMgr.Inst.SetMoney();
-            SlideMgr.Inst.SlideList[4].GetComponent<BaseSlide>().SetDisplay();
+            SlideMgr.Inst.SlideList[(int)DEFINE.SLIDE.SLIDE_SHOP].GetComponent<BaseSlide>().SetDisplay();
         }
 
         public override void SetUpgrade()
@@ -75,7 +75,7 @@ namespace Prj.Slide
                         if (GLOBAL.iJewel >= 100)
                         {
                             gBtnAble.SetActive(true);
-                            GLOBAL.bUpgrade[4] = true;
+                            GLOBAL.bUpgrade[(int)DEFINE.MENU.MENU_SHOP] = true;
                         }
                         else
                             gBtnAble.SetActive(false);
@@ -91,7 +91,7 @@ namespace Prj.Slide
                     {
                         if (GLOBAL.iJewel >= 100)
                         {
-                            GLOBAL.bUpgrade[4] = true;
+                            GLOBAL.bUpgrade[(int)DEFINE.MENU.MENU_SHOP] = true;
                             gBtnAble.SetActive(true);
                         }
                         else
