@@ -36,7 +36,7 @@ namespace Prj.Slide
                     Prj.UI.UiMgr.Inst.SetMoney();
                     UiMgr.Inst.SetMusclePoint();
                     ELNOVO.Platform.Analytics.Inst.onHomeLevelUp(iIdx);
-                    ELNOVO.Global.GLOBAL.AchiveData[2]++;
+                    ELNOVO.Global.GLOBAL.AchiveData[(int)ELNOVO.Global.DEFINE.HELTP_ACHIVE.ACHIVE_HOME]++;
                     DataMgr.Inst.SaveAchive((int)ELNOVO.Global.DEFINE.HELTP_ACHIVE.ACHIVE_HOME);
                     if (!ELNOVO.Global.GLOBAL.bTutoCompleted && !ELNOVO.Global.GLOBAL.bTutoProcess[10] && ELNOVO.Global.GLOBAL.bTuto)
                     {
@@ -71,7 +71,7 @@ namespace Prj.Slide
                     Prj.UI.UiMgr.Inst.SetMoney();
                     UiMgr.Inst.SetMusclePoint();
                     ELNOVO.Platform.Analytics.Inst.onVehiclesLevelUp(iIdx);
-                    ELNOVO.Global.GLOBAL.AchiveData[3]++;
+                    ELNOVO.Global.GLOBAL.AchiveData[(int)ELNOVO.Global.DEFINE.HELTP_ACHIVE.ACHIVE_VEHICLE]++;
                     DataMgr.Inst.SaveAchive((int)ELNOVO.Global.DEFINE.HELTP_ACHIVE.ACHIVE_VEHICLE);
                     DataMgr.Inst.SaveHome();
                     Debug.Log("@@@@@@@  此处新添加强制调用广告");
