@@ -69,7 +69,7 @@ namespace Prj.Skill
 
         public override void SetState()
         {
-            if (GLOBAL.skills[0].iLevel == 0)
+            if (GLOBAL.skills[(int)DEFINE.SKILL.MEDITATION].iLevel == 0)
             {
                 gLock.SetActive(true);
                 gCooltime.SetActive(false);
