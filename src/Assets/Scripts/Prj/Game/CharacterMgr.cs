@@ -35,8 +35,8 @@ namespace Prj.Game {
         private void InitMuscle() {
             for (int i = 0; i < 9; i++) {
                 MuscleLevelUp((DEFINE.MUSCLE_UP)i, true);
-                GLOBAL.AchiveData[13 + i] = GLOBAL.MuscleStat[i].iLevel;
-                DataMgr.Inst.SaveAchive(13 + i);
+                GLOBAL.AchiveData[(int)DEFINE.ACHIVEMENT.CHEST + i] = GLOBAL.MuscleStat[i].iLevel;
+                DataMgr.Inst.SaveAchive((int)DEFINE.ACHIVEMENT.CHEST + i);
             }
             SetJob();
             SetSkinColor();
@@ -49,7 +49,7 @@ namespace Prj.Game {
                     sprSkin[i].color = DEFINE.SKIN_COLOR[GLOBAL.iSkinColorIdx];
                 else {
                     tempColor = DEFINE.SKIN_COLOR[GLOBAL.iSkinColorIdx];
-                    tempColor = new Color(tempColor.r, tempColor.g, tempColor.b, (1f * GLOBAL.MuscleStat[3].iLevel / DEFINE.MAX_LEVEL));
+                    tempColor = new Color(tempColor.r, tempColor.g, tempColor.b, (1f * GLOBAL.MuscleStat[(int)DEFINE.MUSCLE_UP.ABS].iLevel / DEFINE.MAX_LEVEL));
                     sprSkin[i].color = tempColor;
                 }
             }

@@ -275,8 +275,8 @@ namespace Prj.Game
 			}
 
 			//Save long-term achivement data
-			GLOBAL.AchiveData [9] = GLOBAL.fEnergy;
-			DataMgr.Inst.SaveAchive (9);
+			GLOBAL.AchiveData [(int)DEFINE.ACHIVEMENT.ENERGY] = GLOBAL.fEnergy;
+			DataMgr.Inst.SaveAchive ((int)DEFINE.ACHIVEMENT.ENERGY);
 
 			UI.UiMgr.Inst.SetEnergy();
 			SlideMgr.Inst.SetDisplay();
@@ -303,8 +303,8 @@ namespace Prj.Game
 			UI.UiMgr.Inst.SetMoney();
 
 			//Save long-term achivement data
-			GLOBAL.AchiveData [11] = GLOBAL.fMoney;
-			DataMgr.Inst.SaveAchive (11);
+			GLOBAL.AchiveData [(int)DEFINE.ACHIVEMENT.MONEY] = GLOBAL.fMoney;
+			DataMgr.Inst.SaveAchive ((int)DEFINE.ACHIVEMENT.MONEY);
 
 			Timing.RunCoroutine(GetMoney());
 		}

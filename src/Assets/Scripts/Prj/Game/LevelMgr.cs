@@ -40,13 +40,13 @@ namespace Prj.Game
 			GLOBAL.MentalStat.fCurStat = GLOBAL.TouchEnergy;
 
 			UI.UiMgr.Inst.SetMusclePoint();
-			SlideMgr.Inst.SlideList[0].GetComponent<BaseSlide>().SetDisplay();
+			SlideMgr.Inst.SlideList[(int)DEFINE.SLIDE.SLIDE_MENTAL].GetComponent<BaseSlide>().SetDisplay();
 
 			Analytics.Inst.onMentalLevelUp(GLOBAL.MentalStat.iLevel);
 
 			//Save long-term achivement data
-			GLOBAL.AchiveData [0] = GLOBAL.MentalStat.iLevel;
-			DataMgr.Inst.SaveAchive (0);
+			GLOBAL.AchiveData [(int)DEFINE.ACHIVEMENT.MENTAL_LEVEL] = GLOBAL.MentalStat.iLevel;
+			DataMgr.Inst.SaveAchive ((int)DEFINE.ACHIVEMENT.MENTAL_LEVEL);
 		}
 
 		public void LevelUpMuscle(DEFINE.MUSCLE_UP muscleType, bool isCostEnergy = true)
@@ -68,19 +68,19 @@ namespace Prj.Game
 
             UI.UiMgr.Inst.SetMusclePoint();
 
-            SlideMgr.Inst.SlideList[1].GetComponent<BaseSlide>().SetDisplay();
+            SlideMgr.Inst.SlideList[(int)DEFINE.SLIDE.SLIDE_MUSCLE].GetComponent<BaseSlide>().SetDisplay();
 
             GameMgr.Inst.StartGetEnergy();
 
             Analytics.Inst.onMuscleLevelUp((int)muscleType, GLOBAL.MuscleStat[(int)muscleType].iLevel);
 
             //Save long-term achivement data
-            GLOBAL.AchiveData [7] = GLOBAL.iMusclePoint;
-            GLOBAL.AchiveData [8] = GLOBAL.WaitEnergy;
-            GLOBAL.AchiveData [(int)(13 + muscleType)] = GLOBAL.MuscleStat [(int)muscleType].iLevel;
-            DataMgr.Inst.SaveAchive (7);
-            DataMgr.Inst.SaveAchive (8);
-            DataMgr.Inst.SaveAchive (13 + (int)muscleType);
+            GLOBAL.AchiveData [(int)DEFINE.ACHIVEMENT.MUSCLE_POINT] = GLOBAL.iMusclePoint;
+            GLOBAL.AchiveData [(int)DEFINE.ACHIVEMENT.ENERGY_PER_SEC] = GLOBAL.WaitEnergy;
+            GLOBAL.AchiveData [(int)DEFINE.ACHIVEMENT.CHEST + (int)muscleType] = GLOBAL.MuscleStat [(int)muscleType].iLevel;
+            DataMgr.Inst.SaveAchive ((int)DEFINE.ACHIVEMENT.MUSCLE_POINT);
+            DataMgr.Inst.SaveAchive ((int)DEFINE.ACHIVEMENT.ENERGY_PER_SEC);
+            DataMgr.Inst.SaveAchive ((int)DEFINE.ACHIVEMENT.CHEST + (int)muscleType);
         }
 
         public void LevelUpSkill(DEFINE.SKILL skillType)
@@ -90,7 +90,7 @@ namespace Prj.Game
 			GLOBAL.fMoney -= DEFINE.SkillPrice[GLOBAL.skills[(int)skillType].iLevel - 1];
 			GLOBAL.skills[(int)skillType].iLevel++;
 
-			SlideMgr.Inst.SlideList[0].GetComponent<BaseSlide>().SetDisplay();
+			SlideMgr.Inst.SlideList[(int)DEFINE.SLIDE.SLIDE_MENTAL].GetComponent<BaseSlide>().SetDisplay();
 
 			Analytics.Inst.onSkillLevelUp((int)skillType, GLOBAL.skills[(int)skillType].iLevel);
 		}
@@ -121,10 +121,10 @@ namespace Prj.Game
             }
 
 			//Save long-term achivement data
-            GLOBAL.AchiveData[1] = job_count;
-			GLOBAL.AchiveData [10] = GLOBAL.WaitMoney;
-            DataMgr.Inst.SaveAchive(1);
-			DataMgr.Inst.SaveAchive (10);
+            GLOBAL.AchiveData[(int)DEFINE.ACHIVEMENT.JOB] = job_count;
+			GLOBAL.AchiveData [(int)DEFINE.ACHIVEMENT.MONEY_PER_SEC] = GLOBAL.WaitMoney;
+            DataMgr.Inst.SaveAchive((int)DEFINE.ACHIVEMENT.JOB);
+			DataMgr.Inst.SaveAchive ((int)DEFINE.ACHIVEMENT.MONEY_PER_SEC);
 		}
 	}
 }

@@ -50,7 +50,7 @@ namespace Prj.Game
 			}
 
 			//Save long-term achivement data
-			GLOBAL.AchiveData [12]++;
+			GLOBAL.AchiveData [(int)DEFINE.ACHIVEMENT.TOUCH]++;
 
             if (GLOBAL.bFever == true)
 			{

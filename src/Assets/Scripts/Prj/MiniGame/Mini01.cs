@@ -52,7 +52,7 @@ namespace Prj.MiniGame
 
 			maxPoint = new T_BigInteger();
 
-            maxPoint = (GLOBAL.MuscleStat[3].iLevel + GLOBAL.MuscleStat[5].iLevel + GLOBAL.MuscleStat[4].iLevel + GLOBAL.MuscleStat[0].iLevel + GLOBAL.MuscleStat[2].iLevel);
+            maxPoint = (GLOBAL.MuscleStat[(int)DEFINE.MUSCLE_UP.ABS].iLevel + GLOBAL.MuscleStat[(int)DEFINE.MUSCLE_UP.ARM_LOWER].iLevel + GLOBAL.MuscleStat[(int)DEFINE.MUSCLE_UP.ARM_UPPER].iLevel + GLOBAL.MuscleStat[(int)DEFINE.MUSCLE_UP.CHEST].iLevel + GLOBAL.MuscleStat[(int)DEFINE.MUSCLE_UP.LATISSIMUS].iLevel);
             Debug.Log("maxPoint:" + maxPoint);
 
 			curPoint = new T_BigInteger();

@@ -34,7 +34,7 @@ namespace Prj.MiniGame {
             tScore.enabled = false;
 
             maxPoint = 0;
-            maxPoint = GLOBAL.MuscleStat[6].iLevel + GLOBAL.MuscleStat[8].iLevel + GLOBAL.MuscleStat[7].iLevel;
+            maxPoint = GLOBAL.MuscleStat[(int)DEFINE.MUSCLE_UP.HIP].iLevel + GLOBAL.MuscleStat[(int)DEFINE.MUSCLE_UP.LEG_LOWER].iLevel + GLOBAL.MuscleStat[(int)DEFINE.MUSCLE_UP.LEG_UPPER].iLevel;
 
             if (maxPoint > 500) {
                 ballPosition = new Vector2(380.0f, -400.0f);

@@ -131,8 +131,8 @@ namespace Prj.Popup
 				ELNOVO.Platform.ShareManager.Inst.shareGeneric(0);
 				break;
 			}
-			GLOBAL.AchiveData[4]++;
-			DataMgr.Inst.SaveAchive(4);
+			GLOBAL.AchiveData[(int)DEFINE.ACHIVEMENT.SHARE]++;
+			DataMgr.Inst.SaveAchive((int)DEFINE.ACHIVEMENT.SHARE);
 		}
 
 	}

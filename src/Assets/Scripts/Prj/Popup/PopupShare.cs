@@ -101,8 +101,8 @@ namespace Prj.Popup
 				ShareManager.Inst.shareGeneric(1);
 				break;
 			}
-			GLOBAL.AchiveData[4]++;
-			DataMgr.Inst.SaveAchive(4);
+			GLOBAL.AchiveData[(int)DEFINE.ACHIVEMENT.SHARE]++;
+			DataMgr.Inst.SaveAchive((int)DEFINE.ACHIVEMENT.SHARE);
 			PopupMgr.Inst.HidePopup(false);
 		}
 	}
