@@ -28,7 +28,7 @@ namespace Prj.Game {
         void Start() {
             Inst = this;
             gAniList = new List<GameObject>();
-            sAniName = ("Body_Idle");
+            sAniName = "Body_Idle";
             InitMuscle();
         }
 
@@ -63,11 +63,11 @@ namespace Prj.Game {
 
         public void PlayAni(bool bPlay) {
             if (bPlay) {
-                ani.enabled = (true);
+                ani.enabled = true;
                 ani.Play(sAniName);
             }
             else {
-                ani.enabled = (false);
+                ani.enabled = false;
             }
         }
 
@@ -75,12 +75,12 @@ namespace Prj.Game {
             if (bStart) {
                 if (GLOBAL.MyJob != DEFINE.JOB.YUZIRO)
                     gFeverFace.SetActive(true);
-                sAniName = ("Test 0");
+                sAniName = "Test 0";
             }
             else {
                 if (GLOBAL.MyJob != DEFINE.JOB.YUZIRO)
                     gFeverFace.SetActive(false);
-                sAniName = ("Body_Idle");
+                sAniName = "Body_Idle";
             }
             ani.Play(sAniName);
         }
@@ -104,7 +104,7 @@ namespace Prj.Game {
         }
 
         public void MuscleLevelUp(DEFINE.MUSCLE_UP muscleType, bool bFirst = false) {
-            ani.enabled = (false);
+            ani.enabled = false;
             switch (muscleType) {
                 case DEFINE.MUSCLE_UP.CHEST:
                     SetMuscle(bFirst, gMuscleList[2], DEFINE.MUSCLE.CHESTL, GLOBAL.MuscleStat[(int)muscleType].iLevel, DEFINE.LEVELUP_TYPE.SCALE, false, true,true);
@@ -195,7 +195,7 @@ namespace Prj.Game {
             }
 
             if (bFirst) {
-                ani.enabled = (true);
+                ani.enabled = true;
                 return;
             }
 
@@ -229,7 +229,7 @@ namespace Prj.Game {
         }
 
         private void AniCompleted() {
-            ani.enabled = (true);
+            ani.enabled = true;
             ani.Play(sAniName);
             for (int i = gAniList.Count - 1; i > -1; i--) {
                 Destroy(gAniList[i]);
