@@ -1,7 +1,6 @@
 using ELNOVO.Global;
 using ELNOVO.Manager;
 using Prj.Game;
-using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
@@ -77,10 +76,10 @@ namespace Prj.Popup
 		public override void OnSetPopupData()
 		{
 			base.OnSetPopupData();
-			this.ShowDelegate = new BasePopup.OnDelegateShowCallBack(this.OnShowCallBack);
-			this.HideDelegate = new BasePopup.OnDelegateShowCallBack(this.OnHideCallBack);
+			this.ShowDelegate = new OnDelegateShowCallBack(OnShowCallBack);
+			this.HideDelegate = new OnDelegateShowCallBack(OnHideCallBack);
 			this.m_Trans.localPosition = DEFINE.STARTPOS;
-			base.gameObject.SetActive(false);
+			gameObject.SetActive(false);
 		}
 		public override void OnSetPopupButton()
 		{
@@ -92,11 +91,11 @@ namespace Prj.Popup
 		private void OnHideCallBack()
 		{
 			this.m_Trans.localPosition = DEFINE.STARTPOS;
-			base.gameObject.SetActive(false);
+			gameObject.SetActive(false);
 		}
 		public void TouchClose()
 		{
-			UnityEngine.Debug.Log("TouchClose");
+			Debug.Log("TouchClose");
 			GLOBAL.bTouch = false;
 			Prj.Slide.SlideMgr.Inst.SetDisplay();
 			PopupMgr.Inst.HidePopup(false);
@@ -105,18 +104,18 @@ namespace Prj.Popup
 		}
 		public void TouchADReward()
 		{
-			UnityEngine.Debug.Log("TouchADReward");
+			Debug.Log("TouchADReward");
 			if (!GLOBAL.bTouch)
 			{
 				return;
 			}
 			GLOBAL.bTouch = false;
 			AdsMgr.Inst.TouchShowVideo(DEFINE.AD.AD_LEVELUP);
-			AdsMgr.Inst.onGetReward += new Action(this.GetReward);
+			AdsMgr.Inst.onGetReward += GetReward;
 		}
 		public void GetReward()
 		{
-			UnityEngine.Debug.Log("GetReward : " + this.bGet);
+			Debug.Log("GetReward : " + this.bGet);
 			if (!this.bGet)
 			{
 				return;

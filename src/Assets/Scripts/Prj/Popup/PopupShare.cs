@@ -25,13 +25,13 @@ namespace Prj.Popup
 				try
 				{
 					Rect rec = new Rect(0f, 0f, (float)GLOBAL.ScreenShot.width, (float)GLOBAL.ScreenShot.height);
-					UnityEngine.Debug.Log("w:" + GLOBAL.ScreenShot.width + " / h:" + GLOBAL.ScreenShot.height);
+					Debug.Log("w:" + GLOBAL.ScreenShot.width + " / h:" + GLOBAL.ScreenShot.height);
 					this.shareImg.sprite = Sprite.Create(GLOBAL.ScreenShot, rec, new Vector2(0.5f, 0.5f), 1f);
 					CharacterMgr.Inst.PlayAni(true);
 				}
 				catch (Exception e)
 				{
-					UnityEngine.Debug.Log("err :" + e);
+					Debug.Log("err :" + e);
 				}
 			}
 			else
@@ -54,10 +54,10 @@ namespace Prj.Popup
 		public override void OnSetPopupData()
 		{
 			base.OnSetPopupData();
-			this.ShowDelegate = new BasePopup.OnDelegateShowCallBack(this.OnShowCallBack);
-			this.HideDelegate = new BasePopup.OnDelegateShowCallBack(this.OnHideCallBack);
+			this.ShowDelegate = new OnDelegateShowCallBack(OnShowCallBack);
+			this.HideDelegate = new OnDelegateShowCallBack(OnHideCallBack);
 			this.m_Trans.localPosition = DEFINE.STARTPOS;
-			base.gameObject.SetActive(false);
+			gameObject.SetActive(false);
 		}
 		public override void OnSetPopupButton()
 		{
@@ -69,11 +69,11 @@ namespace Prj.Popup
 		private void OnHideCallBack()
 		{
 			this.m_Trans.localPosition = DEFINE.STARTPOS;
-			base.gameObject.SetActive(false);
+			gameObject.SetActive(false);
 		}
 		public void TouchClose()
 		{
-			UnityEngine.Debug.Log("TouchClose");
+			Debug.Log("TouchClose");
 			if (!GLOBAL.bTouch)
 			{
 				return;
@@ -87,7 +87,7 @@ namespace Prj.Popup
 			{
 				return;
 			}
-			UnityEngine.Debug.Log("TouchShare : " + _iType);
+			Debug.Log("TouchShare : " + _iType);
 			SoundMgr.Inst.PlaySFX(SOUND.SFX_BTN0);
 			switch (_iType)
 			{

@@ -46,10 +46,10 @@ namespace Prj.Popup
 		public override void OnSetPopupData()
 		{
 			base.OnSetPopupData();
-			this.ShowDelegate = new BasePopup.OnDelegateShowCallBack(this.OnShowCallBack);
-			this.HideDelegate = new BasePopup.OnDelegateShowCallBack(this.OnHideCallBack);
+			this.ShowDelegate = new OnDelegateShowCallBack(OnShowCallBack);
+			this.HideDelegate = new OnDelegateShowCallBack(OnHideCallBack);
 			this.m_Trans.localPosition = DEFINE.STARTPOS;
-			base.gameObject.SetActive(false);
+			gameObject.SetActive(false);
 		}
 		public override void OnSetPopupButton()
 		{
@@ -61,11 +61,11 @@ namespace Prj.Popup
 		private void OnHideCallBack()
 		{
 			this.m_Trans.localPosition = DEFINE.STARTPOS;
-			base.gameObject.SetActive(false);
+			gameObject.SetActive(false);
 		}
 		public void TouchClose()
 		{
-			UnityEngine.Debug.Log("TouchClose");
+			Debug.Log("TouchClose");
 			if (!GLOBAL.bTouch)
 			{
 				return;

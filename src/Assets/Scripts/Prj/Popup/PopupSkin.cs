@@ -38,10 +38,10 @@ namespace Prj.Popup
 		public override void OnSetPopupData()
 		{
 			base.OnSetPopupData();
-			this.ShowDelegate = new BasePopup.OnDelegateShowCallBack(this.OnShowCallBack);
-			this.HideDelegate = new BasePopup.OnDelegateShowCallBack(this.OnHideCallBack);
+			this.ShowDelegate = new OnDelegateShowCallBack(OnShowCallBack);
+			this.HideDelegate = new OnDelegateShowCallBack(OnHideCallBack);
 			this.m_Trans.localPosition = DEFINE.STARTPOS;
-			base.gameObject.SetActive(false);
+			gameObject.SetActive(false);
 		}
 		public override void OnSetPopupButton()
 		{
@@ -53,7 +53,7 @@ namespace Prj.Popup
 		private void OnHideCallBack()
 		{
 			this.m_Trans.localPosition = DEFINE.STARTPOS;
-			base.gameObject.SetActive(false);
+			gameObject.SetActive(false);
 		}
 		public void TouchClose()
 		{
@@ -61,7 +61,7 @@ namespace Prj.Popup
 		}
 		public void TouchToggle(int _idx)
 		{
-			UnityEngine.Debug.Log("TouchToggle : " + _idx);
+			Debug.Log("TouchToggle : " + _idx);
 			if (this.iToggle == 0)
 			{
 				this.iToggle = 1;
@@ -82,7 +82,7 @@ namespace Prj.Popup
 		}
 		public void TouchSelectColor(int _idx)
 		{
-			UnityEngine.Debug.Log("TouchSelectColor : " + _idx);
+			Debug.Log("TouchSelectColor : " + _idx);
 			if (this.iToggle == 0)
 			{
 				this.gFaceColor[GLOBAL.iSkinColorIdx].SetActive(false);

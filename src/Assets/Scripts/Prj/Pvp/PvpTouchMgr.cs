@@ -60,7 +60,7 @@ namespace Prj.Pvp
         void onTouchStart(Gesture g)
         {
             if (g.pickedObject)
-                UnityEngine.Debug.Log(g.pickedObject.name);
+                Debug.Log(g.pickedObject.name);
 
             if (GLOBAL.bPopupShow)
                 return;
