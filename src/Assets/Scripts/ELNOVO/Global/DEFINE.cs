@@ -1059,17 +1059,6 @@ namespace ELNOVO.Global
 			LEG_LOWER = 21
 		}
 
-		public enum ACHIVE
-		{
-			SKILL_CHANGER = 6
-		}
-
-		public enum HELTP_ACHIVE
-		{
-			ACHIVE_HOME = 2,
-			ACHIVE_VEHICLE = 3
-		}
-
 		public static T_BigInteger[][] ACHIVEMENT_AMOUNT =
 		{
 			new T_BigInteger[] { 10, 25, 50, 75, 100 },

@@ -39,8 +39,8 @@ namespace Prj.Skill
                 imgGuageActive.fillAmount = 1;
 
                 //업적
-                GLOBAL.AchiveData[(int)DEFINE.ACHIVE.SKILL_CHANGER]++;  //스킬을 변경해본 횟수
-                ELNOVO.Manager.DataMgr.Inst.SaveAchive((int)DEFINE.ACHIVE.SKILL_CHANGER);
+                GLOBAL.AchiveData[(int)DEFINE.ACHIVEMENT.SKILL]++;  //스킬을 변경해본 횟수
+                ELNOVO.Manager.DataMgr.Inst.SaveAchive((int)DEFINE.ACHIVEMENT.SKILL);
 
                 StartCoroutine("StartSkill");
 

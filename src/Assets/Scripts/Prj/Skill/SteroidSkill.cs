@@ -31,8 +31,8 @@ namespace Prj.Skill
                 StartCoroutine("StartCoolTime");
 
                 //업적
-                GLOBAL.AchiveData[(int)DEFINE.ACHIVE.SKILL_CHANGER]++;  //스킬을 변경해본 횟수
-                DataMgr.Inst.SaveAchive((int)DEFINE.ACHIVE.SKILL_CHANGER);
+                GLOBAL.AchiveData[(int)DEFINE.ACHIVEMENT.SKILL]++;  //스킬을 변경해본 횟수
+                DataMgr.Inst.SaveAchive((int)DEFINE.ACHIVEMENT.SKILL);
 
                 gEff.SetActive(true);
                 gEff.GetComponent<Animator>().Play("Ani_Food", -1, 0);

@@ -36,8 +36,8 @@ namespace Prj.Slide
                     Prj.UI.UiMgr.Inst.SetMoney();
                     UiMgr.Inst.SetMusclePoint();
                     ELNOVO.Platform.Analytics.Inst.onHomeLevelUp(iIdx);
-                    ELNOVO.Global.GLOBAL.AchiveData[(int)ELNOVO.Global.DEFINE.HELTP_ACHIVE.ACHIVE_HOME]++;
-                    DataMgr.Inst.SaveAchive((int)ELNOVO.Global.DEFINE.HELTP_ACHIVE.ACHIVE_HOME);
+                    ELNOVO.Global.GLOBAL.AchiveData[(int)ELNOVO.Global.DEFINE.ACHIVEMENT.HOME]++;
+                    DataMgr.Inst.SaveAchive((int)ELNOVO.Global.DEFINE.ACHIVEMENT.HOME);
                     if (!ELNOVO.Global.GLOBAL.bTutoCompleted && !ELNOVO.Global.GLOBAL.bTutoProcess[10] && ELNOVO.Global.GLOBAL.bTuto)
                     {
                         Tuto.TutoMgr.Inst.NextTuto();
@@ -71,8 +71,8 @@ namespace Prj.Slide
                     Prj.UI.UiMgr.Inst.SetMoney();
                     UiMgr.Inst.SetMusclePoint();
                     ELNOVO.Platform.Analytics.Inst.onVehiclesLevelUp(iIdx);
-                    ELNOVO.Global.GLOBAL.AchiveData[(int)ELNOVO.Global.DEFINE.HELTP_ACHIVE.ACHIVE_VEHICLE]++;
-                    DataMgr.Inst.SaveAchive((int)ELNOVO.Global.DEFINE.HELTP_ACHIVE.ACHIVE_VEHICLE);
+                    ELNOVO.Global.GLOBAL.AchiveData[(int)ELNOVO.Global.DEFINE.ACHIVEMENT.VEHICLE]++;
+                    DataMgr.Inst.SaveAchive((int)ELNOVO.Global.DEFINE.ACHIVEMENT.VEHICLE);
                     DataMgr.Inst.SaveHome();
                     Debug.Log("@@@@@@@  此处新添加强制调用广告");
                     ForcePlayAd();
